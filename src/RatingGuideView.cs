@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Main-screen rating prompt, shown after returning from a game at most once per calendar day of
+/// month.
+/// </summary>
+public class RatingGuideView : BaseUiView
+{
+    public RatingGuideView()
+    {
+    }
+
+    public GameObject YesBtn;
+    public GameObject NoBtn;
+
+    void Awake()
+    {
+        // Once rated, the view removes itself so no listeners are ever registered.
+        if (GameData.IsRated)
+        {
+            Destroy(this.gameObject);
+            return;
+        }
+        UGUIClickListener.Get(YesBtn).onClick += OnYes;
+        UGUIClickListener.Get(NoBtn).onClick += OnNo;
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.Rating, OnRaing);
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.GoBack, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.StartGame, OnStartGame);
+        Hide();
+    }
+
+    void OnRaing(IEventData obj)
+    {
+        Hide();
+    }
+
+    void OnGameOver(IEventData obj)
+    {
+        // A prompt already on screen is left as is.
+        if (this.ViewObject.activeInHierarchy)
+            return;
+        DesideShow();
+    }
+
+    void OnStartGame(IEventData obj)
+    {
+        Hide();
+    }
+
+    void OnNo(GameObject go)
+    {
+        // Only the day of month is stored, so a decline on the 5th also matches the 5th of the
+        // next month.
+        GameData.LastShowMainRatingGuideDay = DateTime.Now.Day;
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.Rating);
+        Hide();
+    }
+
+    void OnYes(GameObject go)
+    {
+        GameData.IsRated = true;
+        Hide();
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.welretro.landsnake&referrer=utm_source%3DRating");
+    }
+
+    protected override void Show()
+    {
+        base.Show();
+    }
+
+    private void DesideShow()
+    {
+        // Requires remote enable, at least one game since the counter reset, and not yet rated.
+        if (!RemoteConfig.OpenRatingGuide || GameData.GamePlayedSincedLastRatingShow <= 0 || GameData.IsRated)
+        {
+            Hide();
+            return;
+        }
+        if (GameData.LastShowMainRatingGuideDay != DateTime.Now.Day)
+        {
+            Show();
+        }
+        else
+        {
+            Hide();
+        }
+    }
+}

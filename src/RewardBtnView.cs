@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RewardBtnView : MonoBehaviour
+{
+    public UITweener Shake;
+    public Text RewardText;
+
+    void Awake()
+    {
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowResultView, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.GameRevived, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdLoaded, OnLoaded);
+        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdClosed, OnAdClosed);
+        // Fixed label value; it is not tied to any reward computed here.
+        RewardText.text = "X" + 300;
+        this.gameObject.SetActive(false);
+    }
+
+    void OnAdClosed(IEventData obj)
+    {
+        // Hidden when an ad closes, and shown again only when another rewarded ad loads.
+        this.gameObject.SetActive(false);
+    }
+
+    void OnLoaded(IEventData obj)
+    {
+        this.gameObject.SetActive(true);
+        Shake.ResetToBeginning();
+        Shake.PlayForward();
+    }
+
+    void OnGameOver(IEventData obj)
+    {
+        // Replays the shake without changing visibility.
+        Shake.ResetToBeginning();
+        Shake.PlayForward();
+    }
+}
