@@ -61,6 +61,11 @@ public class AppMgr : MonoBehaviour
 
     void Update()
     {
+        // The Escape key is the Android back key: it asks to quit.
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            EventMgr.QueueSimpleEvent(3625962777u);
+        }
         EventMgr.Update(20);
     }
 

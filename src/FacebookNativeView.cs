@@ -51,21 +51,21 @@ public class FacebookNativeView : BaseUiView
     {
         UGUIEventListener.Get(LocalAdBtn).onClick += OnClickLocal;
 
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.LocalPlayerDead, OnLocalPlayerDead);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.StartGame, OnStartGame);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.AdmobClosed, OnAdmobClosed);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.ShowResult, OnShowResult);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnCloseResultView, OnClose);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnLimitClose, OnLimitClose);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.PlayerDead, OnLocalPlayerDead);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameBegin, OnStartGame);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.AdmobClosed, OnAdmobClosed);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowResultView, OnShowResult);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ResultClosed, OnClose);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.HideAllUI, OnLimitClose);
 
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnAdmobLoaded, OnAdmobLoaded);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnAdmobFailLoad, OnAdmobFailLoad);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnShowRating, OnShowResultRating);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.OnAdmobLoaded, OnAdmobLoaded);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.OnAdmobFailLoad, OnAdmobFailLoad);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowResultRating, OnShowResultRating);
     }
     
     private void OnShowResultRating(IEventData obj)
     {
-        AppMgr.Instance.EventMgr.QueueEvent(new SimpleEventData(GameEvents.HideAd));
+        AppMgr.Instance.EventMgr.QueueEvent(new SimpleEventData((uint)GameEvent.HideAd));
     }
 
     private void OnAdmobFailLoad(IEventData obj)
@@ -235,7 +235,7 @@ public class FacebookNativeView : BaseUiView
         ViewObject.SetActive(false);
         LocalViewGameObject.SetActive(false);
         FaceBookViewGameObject.SetActive(false);
-        AppMgr.Instance.EventMgr.TriggerEvent(new SimpleEventData(GameEvents.ShowAdmob));
+        AppMgr.Instance.EventMgr.TriggerEvent(new SimpleEventData((uint)GameEvent.ShowAdmob));
     }
 
 
@@ -244,6 +244,8 @@ public class FacebookNativeView : BaseUiView
         if (_nativeAd != null)
         {
             _isLoading = false;
+            // The disposed ad can't be shown any more, so the reload below may load a new one.
+            _faceBookNativeAdLoadedNotShow = false;
             _nativeAd.Dispose();
             _nativeAd = null;
         }
@@ -253,7 +255,7 @@ public class FacebookNativeView : BaseUiView
         }
       
         LoadNativeAd();
-        AppMgr.Instance.EventMgr.QueueSimpleEvent(GameEvents.HideAd);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideAd);
     }
 
     private void FacebookNativeAdDidLoadFail(string error)
@@ -354,7 +356,7 @@ public class FacebookNativeView : BaseUiView
     #region MvAd
     private void onAdLoadError(string errorMessage)
     {
-        _mvNativeAdLoadedNotShow = true;
+        _mvNativeAdLoadedNotShow = false;
         Debug.Log("splash load ad error: " + errorMessage);
     }
 
@@ -400,7 +402,7 @@ public class FacebookNativeView : BaseUiView
     {
         _isLoading = true;
         Debug.Log("Load AdmobNative Ad");
-        AppMgr.Instance.EventMgr.QueueSimpleEvent(GameEvents.LoadCustomNativeAd);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.LoadCustomNativeAd);
     }
 
     #endregion

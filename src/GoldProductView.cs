@@ -28,6 +28,6 @@ public class GoldProductView : MonoBehaviour, IPointerClickHandler
             return;
         }
 
-        AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<ProductData>(GameEvents.PurchaseProduct, _curData));
+        AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<ProductData>((uint)GameEvent.BuyProduct, _curData));
     }
 }

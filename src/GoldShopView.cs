@@ -7,8 +7,8 @@ public class GoldShopView : BaseUiView
 
     private void Awake()
     {
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.ShowGoldShop, ShowMenu);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.RefershShop, OnHide);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowGem, ShowMenu);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.HideGem, OnHide);
 
         var productNum = GameConfig.GoogleStoreProducts.Count;
         var gold = Resources.Load("GoldProduct");

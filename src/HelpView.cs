@@ -16,7 +16,7 @@ public class HelpView : BaseUiView
         UGUIEventListener.Get(CloseBtn).onClick += OnClose;
         UGUIEventListener.Get(NextBtn).onClick += OnNext;
 
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnHelpView, OnShow);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowHelpMenu, OnShow);
     }
 
     private void Start()

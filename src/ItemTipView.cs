@@ -19,9 +19,9 @@ public class ItemTipView : BaseUiView
 
         TipText.text = OccureText;
 
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.ItemOccure, OnItemOccured);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.ItemLeftTime, OnItemItemLeft);
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.StartGame, OnGameStart);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ItemOccure, OnItemOccured);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ItemLeftTime, OnItemItemLeft);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameBegin, OnGameStart);
         Hide();
     }
 

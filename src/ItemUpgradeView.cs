@@ -23,10 +23,10 @@ public class ItemUpgradeView : BaseUiView
         }
 
         UGUIEventListener.Get(CloseBtn).onClick += OnClose;
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnShowItemUpgrade, OnShow);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowItemUpgrade, OnShow);
 
         Hide();
-        AppMgr.Instance.EventMgr.AddListener(GameEvents.OnChangeLanguage, OnChangeLanguage);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.OnChangeLanguage, OnChangeLanguage);
     }
 
     private void OnChangeLanguage(IEventData obj)
@@ -36,7 +36,7 @@ public class ItemUpgradeView : BaseUiView
 
     private void OnClose(GameObject go)
     {
-        AppMgr.Instance.EventMgr.QueueSimpleEvent(GameEvents.UserItemUpdated);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowMainMenu);
         Hide();
     }
 
@@ -70,7 +70,7 @@ public class ItemUpgradeView : BaseUiView
         var needCost = config.InitCost + config.LvAddCost*curLv;
         if (needCost > GameData.Coins)
         {
-            AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<string>(GameEvents.ShowToast, GameData.LangNotEnoughGold));
+            AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<string>((uint)GameEvent.Toast, GameData.LangNotEnoughGold));
             return;
         }
         var data = GameData.UserItemUpgradeData;

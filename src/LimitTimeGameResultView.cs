@@ -58,7 +58,8 @@ public class LimitTimeGameResultView : BaseUiView
 	{
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.PlayerDead, OnLocalPlayerDead);
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.TimeGameEnd, OnGameEnd);
-        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowAdmobBanner, OnShowAdmob);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.AutoSpawnTime, OnAutoSpawanTime);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowAdmob, OnShowAdmob);
         UGUIEventListener.Get(ExitBtn).onClick += OnExit;
         UGUIEventListener.Get(RespawnBtn).onClick += OnRespawn;
 		Hide();
@@ -89,7 +90,7 @@ public class LimitTimeGameResultView : BaseUiView
     protected override void Hide()
     {
      
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)UIEvent.HideAllUI);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideAllUI);
         base.Hide();
     }
 
@@ -117,8 +118,8 @@ public class LimitTimeGameResultView : BaseUiView
         // Rounded to one decimal before both display and storage, e.g. 12.345 becomes 12.3.
         score = (float)System.Math.Round(score, 1);
 		LastScoreText.text = score + "%";
-        // Score is a percentage, so 12.3 fills the bar to 0.123.
-        ScoreProgress.Value = score / 100;
+        // Score is a percentage, as the bar's Value is.
+        ScoreProgress.Value = score;
 
 
 		var lastKill = paramdata.GetParam<int> (1);

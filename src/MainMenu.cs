@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using entityFramework;
 using UnityEngine.UI;
-using Facebook.MiniJSON;
 using Facebook.Unity;
 using System.Collections.Generic;
 using System;
@@ -70,7 +69,7 @@ public class MainMenu : BaseUiView
     /// </summary>
     void OnShowMainMenu(IEventData eventData)
     {
-        var score = System.Math.Round(GameData.BestScoreClassic, 1);
+        var score = System.Math.Round(GameData.InfiniteBestScore, 1);
         BestScoreText.text = score + "%";
         NoAdBtn.SetActive(!GameData.NoAds);
         FaceBookLoginBtn.SetActive(!GameData.IsFBLogin);
@@ -154,7 +153,7 @@ public class MainMenu : BaseUiView
 		Hide ();
        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowMainMenu, OnShowMainMenu);
        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.SkinChange, OnSkinChange);
-       AppMgr.Instance.EventMgr.AddListener((uint)UIEvent.HideMainMenu, OnHideMainMenu);
+       AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.HideMainMenu, OnHideMainMenu);
 		AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.CoinNumChange, OnCoinNumChange);
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RemoveAds, OnRemoveAds);
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.FBLoginSuccess, OnFBLoginSuccess);

@@ -22,11 +22,11 @@ public class RatingGuideView : BaseUiView
             Destroy(this.gameObject);
             return;
         }
-        UGUIClickListener.Get(YesBtn).onClick += OnYes;
-        UGUIClickListener.Get(NoBtn).onClick += OnNo;
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.Rating, OnRaing);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.GoBack, OnGameOver);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.StartGame, OnStartGame);
+        UGUIEventListener.Get(YesBtn).onClick += OnYes;
+        UGUIEventListener.Get(NoBtn).onClick += OnNo;
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.Rating, OnRaing);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowMainMenu, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameBegin, OnStartGame);
         Hide();
     }
 
@@ -53,7 +53,7 @@ public class RatingGuideView : BaseUiView
         // Only the day of month is stored, so a decline on the 5th also matches the 5th of the
         // next month.
         GameData.LastShowMainRatingGuideDay = DateTime.Now.Day;
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.Rating);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.Rating);
         Hide();
     }
 

@@ -32,11 +32,11 @@ public class ResultRatingView : BaseUiView
             GameData.TodayResultRatingGuideCount = 1;
             GameData.LastShowResultRatingGuideDay = DateTime.Today.Day;
         }
-        UGUIClickListener.Get(YesBtn).onClick += OnYes;
-        UGUIClickListener.Get(NoBtn).onClick += OnNo;
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.Rating, OnRaing);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowResultView, OnShowResult);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.StartGame, OnGameStart);
+        UGUIEventListener.Get(YesBtn).onClick += OnYes;
+        UGUIEventListener.Get(NoBtn).onClick += OnNo;
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.Rating, OnRaing);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowResultView, OnShowResult);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameBegin, OnGameStart);
         Hide();
     }
 
@@ -58,7 +58,7 @@ public class ResultRatingView : BaseUiView
 
     void OnNo(GameObject go)
     {
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.Rating);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.Rating);
         Hide();
     }
 
@@ -75,7 +75,7 @@ public class ResultRatingView : BaseUiView
         {
             // ResultAdFinished is queued on every path that hides, so the result flow can continue
             // without the prompt.
-            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ResultAdFinished);
+            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ResultAdFinished);
             Hide();
             return;
         }
@@ -83,7 +83,7 @@ public class ResultRatingView : BaseUiView
 
         if (GameData.GamePlayedSincedLastRatingShow >= GameData.NextTimeShowRating)
         {
-            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ShowResultRating);
+            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowResultRating);
             // After showing, the counter resets and the threshold rises to 10 games.
             GameData.GamePlayedSincedLastRatingShow = 0;
             GameData.NextTimeShowRating = 10;
@@ -92,7 +92,7 @@ public class ResultRatingView : BaseUiView
         }
         else
         {
-            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ResultAdFinished);
+            AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ResultAdFinished);
             this.Hide();
         }
     }

@@ -74,10 +74,10 @@ public class ResultView : BaseUiView
         UGUIEventListener.Get(ConfirmBtn).onClick += OnConfirm;
         UGUIEventListener.Get(AdBtn).onClick += OnAdBtn;
         UGUIEventListener.Get(FbChallengeBtn).onClick += OnFbChallenge;
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdLoaded, OnAdLoaded);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdClosed, OnAdClosed);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowResultView, OnShowResult);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowAdmob, OnShowAdmob);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdLoaded, OnAdLoaded);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdClosed, OnAdClosed);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowResultView, OnShowResult);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowAdmob, OnShowAdmob);
 
         int coinCount = TweenGoldObj.transform.childCount;
         _flyPaths = new List<Vector3[]>();
@@ -104,7 +104,7 @@ public class ResultView : BaseUiView
     {
         AnalyzeLogic.LogEvent("GameModeScreen", "ClickChallenge", GameData.IsFBLogin ? "login" : "unlogin");
         OnConfirm(null);
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ChallengePuzzle);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ClickChallenge);
     }
 
     void OnShowAdmob(IEventData obj)
@@ -127,7 +127,7 @@ public class ResultView : BaseUiView
 
     void OnAdBtn(GameObject go)
     {
-        var evt = new ParamEvent<int>((uint)EventID.ShowRewardedAd, (int)RewardAdType.ResultDble);
+        var evt = new ParamEvent<int>((uint)GameEvent.AskForVideo, (int)RewardAdType.ResultDble);
         AppMgr.Instance.EventMgr.QueueEvent(evt);
     }
 
@@ -345,9 +345,8 @@ public class ResultView : BaseUiView
         int count = _flyCoins.Length;
         for (int i = 0; i < count; i++)
         {
-            // Coins return to the local origin, which matches path[0] only if the children start
-            // at zero.
-            _flyCoins[i].transform.localPosition = Vector3.zero;
+            // Coins return to the start of their paths for the next result.
+            _flyCoins[i].transform.localPosition = _flyPaths[i][0];
         }
         TweenGoldObj.SetActive(false);
     }
@@ -355,7 +354,7 @@ public class ResultView : BaseUiView
     void OnConfirm(GameObject go)
     {
         Hide();
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.GoBack);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowMainMenu);
         // GoBack is queued before the reward check, so navigation happens even with nothing to
         // award.
         if (_totalGetNum <= 0)
@@ -384,15 +383,15 @@ public class ResultView : BaseUiView
         _doubled = false;
         // The ad-shown listener is live only while the view is visible, so a reward shown later
         // cannot double a hidden result.
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardedAdShowed, OnRewardAdShowed);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardedAdShowed, OnRewardAdShowed);
         base.Show();
     }
 
     protected override void Hide()
     {
         // ResultClosed is also queued by the Hide call in Awake.
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ResultClosed);
-        AppMgr.Instance.EventMgr.RemoveListener((uint)EventID.RewardedAdShowed, OnRewardAdShowed);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ResultClosed);
+        AppMgr.Instance.EventMgr.RemoveListener((uint)GameEvent.RewardedAdShowed, OnRewardAdShowed);
         base.Hide();
     }
 

@@ -8,10 +8,10 @@ public class RewardBtnView : MonoBehaviour
 
     void Awake()
     {
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowResultView, OnGameOver);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.GameRevived, OnGameOver);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdLoaded, OnLoaded);
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.RewardAdClosed, OnAdClosed);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowResultView, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameRevived, OnGameOver);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdLoaded, OnLoaded);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdClosed, OnAdClosed);
         // Fixed label value; it is not tied to any reward computed here.
         RewardText.text = "X" + 300;
         this.gameObject.SetActive(false);

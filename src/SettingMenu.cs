@@ -43,7 +43,7 @@ public class SettingMenu : BaseUiView
     {
         // Hidden before the listeners are attached; the toggles start from the saved switches.
         Hide();
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowControl, OnShowControl);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowControlSelect, OnShowControl);
         UGUIEventListener.Get(LeftBtn).onClick += OnChooseLeft;
         UGUIEventListener.Get(RightBtn).onClick += OnChooseRight;
         UGUIEventListener.Get(MidBtn).onClick += OnChooseMid;
@@ -156,7 +156,7 @@ public class SettingMenu : BaseUiView
         // Saves before hiding so the control, sound and language choices persist.
         GameData.Save();
         Hide();
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.GoBack);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowMainMenu);
     }
 
     void OnChooseMid(GameObject go)

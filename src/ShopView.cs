@@ -11,7 +11,7 @@ public class ShopView : BaseUiView
     void Awake()
     {
         UGUIEventListener.Get(CloseBtn).onClick += OnClose;
-        AppMgr.Instance.EventMgr.AddListener((uint)EventID.ShowShop, OnShowShop);
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.ShowShop, OnShowShop);
         ChooseTag.Init(OnChooseTag);
         Hide();
     }
@@ -46,8 +46,8 @@ public class ShopView : BaseUiView
 
     void OnShowGem()
     {
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.HideSkin);
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ShowGem);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideSkin);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowGem);
     }
 
     void OnShowItem()
@@ -57,8 +57,8 @@ public class ShopView : BaseUiView
 
     void OnShowSkin()
     {
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.ShowSkin);
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.HideGem);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowSkin);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideGem);
     }
 
     protected override void Show()
@@ -72,14 +72,14 @@ public class ShopView : BaseUiView
     protected override void Hide()
     {
         // Both panels are hidden on close, whichever tab was active.
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.HideSkin);
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.HideGem);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideSkin);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideGem);
         base.Hide();
     }
 
     void OnClose(GameObject go)
     {
         Hide();
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)EventID.GoBack);
+        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowMainMenu);
     }
 }

@@ -1,0 +1,6 @@
+public enum ControlType
+{
+    Swipe,
+    Button,
+    SwipeNoBack
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// An item of the battle, handed on by ItemView and PlayerView when it is hit.
+/// </summary>
+public class ItemActor
+{
+}

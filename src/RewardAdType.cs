@@ -1,0 +1,9 @@
+/// <summary>
+/// What a reward ad pays for: MainMenuCoin is the main menu's 300 coins (MainMenu asks for 1),
+/// ResultDble doubles a result's coins.
+/// </summary>
+public enum RewardAdType
+{
+    MainMenuCoin = 1,
+    ResultDble = 2
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Screen names for AnalyzeLogic.LogEvent.
+/// </summary>
+public static class THeadEvent
+{
+    public const string HomeScreen = "HomeScreen";
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Mobvista SDK's MVCampaign (AssemblyCSharpMVpass), the JSON shape of one native ad; no ad network is reached.
+using System;
+
+namespace AssemblyCSharpMVpass
+{
+    [Serializable]
+    public class MVCampaign
+    {
+        public int index;
+        public string appName;
+        public string appDesc;
+        public string adCall;
+        public string iconUrl;
+        public string imageUrl;
+    }
+}

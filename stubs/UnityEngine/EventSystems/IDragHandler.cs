@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine's IDragHandler (UnityEngine.EventSystems); not the real engine.
+
+namespace UnityEngine.EventSystems
+{
+    public interface IDragHandler : IEventSystemHandler
+    {
+        void OnDrag(PointerEventData eventData);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine's IPointerUpHandler (UnityEngine.EventSystems); not the real engine.
+
+namespace UnityEngine.EventSystems
+{
+    public interface IPointerUpHandler : IEventSystemHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+}

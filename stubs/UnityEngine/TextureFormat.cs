@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine's TextureFormat (UnityEngine); not the real engine.
+
+namespace UnityEngine
+{
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        ARGB4444 = 2,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5,
+        RGB565 = 7
+    }
+}

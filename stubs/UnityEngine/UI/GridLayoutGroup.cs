@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's UI GridLayoutGroup (UnityEngine.UI); not the real engine.
+
+namespace UnityEngine.UI
+{
+    /// <summary>
+    /// Only there to be referenced and found; it does nothing.
+    /// </summary>
+    public class GridLayoutGroup : MonoBehaviour
+    {
+    }
+}

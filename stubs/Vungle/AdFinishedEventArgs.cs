@@ -1,0 +1,8 @@
+// Stand-in for the Vungle SDK's AdFinishedEventArgs; no ad network is reached.
+using System;
+
+public class AdFinishedEventArgs : EventArgs
+{
+    public bool WasCallToActionClicked { get; set; }
+    public bool IsCompletedView { get; set; }
+}
