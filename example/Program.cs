@@ -87,10 +87,22 @@ public static class Program
     }
 
     /// <summary>
-    /// The few serialized numbers that the scene sets.
+    /// The few serialized values that the scene sets: panels that start hidden, the result screens'
+    /// timings and the coins that fly home.
     /// </summary>
     private static void SetSceneValues(GameObject go)
     {
+        var menu = go.GetComponent<MainMenu>();
+        if (menu != null)
+        {
+            menu.FaceBookInfoBtn.SetActive(false);
+            menu.MvAdBtn.SetActive(false);
+        }
+        var settings = go.GetComponent<SettingMenu>();
+        if (settings != null)
+        {
+            settings.LangSelectPanel.SetActive(false);
+        }
         var limitResult = go.GetComponent<LimitTimeGameResultView>();
         if (limitResult != null)
         {

@@ -52,6 +52,7 @@ public class ScreenTests : SceneTest
         Assert.False(GameData.SoundEffectSwitch);
         Assert.True(Active("SettingMenu/SoundCloseObj"));
 
+        Assert.False(Active("SettingMenu/LangSelectPanel"));
         Run("click SettingMenu/LangBtn");
         Assert.True(Active("SettingMenu/LangSelectPanel"));
         Run("click SettingMenu/LangFrBtn");

@@ -1,7 +1,4 @@
 // Stand-in for the Facebook Audience Network SDK's NativeAd (AudienceNetwork); no ad network is reached.
-// LoadAd answers at once: NativeAdDidLoad with placeholder text made from the placement id ("Ad " + id ...) and
-// placeholder image URLs, or NativeAdDidFailWithError("No fill") while the test switch NativeAd.NoFill (static,
-// default false) is set. NoFill is cleared on Engine.Resetting. LoadIconImage / LoadCoverImage set blank sprites.
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,6 +11,7 @@ namespace AudienceNetwork
 
     public class NativeAd
     {
+        // Test switch: every LoadAd answers NativeAdDidFailWithError("No fill"); cleared on Engine.Resetting.
         public static bool NoFill;
 
         public NativeAdCallback NativeAdDidLoad { get; set; }
@@ -30,9 +28,7 @@ namespace AudienceNetwork
         public Sprite CoverImage { get; private set; }
 
         private string _placementId;
-        private bool _loaded;
-        private bool _disposed;
-        private bool _impressionLogged;
+        private bool _impressionDue;
         private NativeAdHandler _handler;
 
         static NativeAd()
@@ -52,29 +48,15 @@ namespace AudienceNetwork
 
         public void RegisterGameObjectForImpression(GameObject gameObject, params Button[] clickableButtons)
         {
-            if (gameObject == null)
-            {
-                Debug.LogWarning("[AudienceNetwork stand-in] RegisterGameObjectForImpression without an object");
-                return;
-            }
-            if (_handler)
-            {
-                _handler.Detach(this);
-            }
+            Dispose();
             _handler = gameObject.AddComponent<NativeAdHandler>();
-            _handler.Attach(this);
+            _handler.nativeAd = this;
         }
 
         public void LoadAd()
         {
-            if (_disposed)
-            {
-                Debug.LogWarning("[AudienceNetwork stand-in] LoadAd on a disposed native ad " + _placementId);
-                return;
-            }
             if (NoFill)
             {
-                _loaded = false;
                 Debug.Log("[AudienceNetwork stand-in] no fill for native ad " + _placementId);
                 if (NativeAdDidFailWithError != null)
                 {
@@ -89,10 +71,7 @@ namespace AudienceNetwork
             CallToAction = ad + " action";
             IconImageURL = "https://example.invalid/audience-network/" + _placementId + "/icon.png";
             CoverImageURL = "https://example.invalid/audience-network/" + _placementId + "/cover.png";
-            IconImage = null;
-            CoverImage = null;
-            _impressionLogged = false;
-            _loaded = true;
+            _impressionDue = true;
             Debug.Log("[AudienceNetwork stand-in] loaded blank native ad " + _placementId);
             if (NativeAdDidLoad != null)
             {
@@ -102,13 +81,13 @@ namespace AudienceNetwork
 
         public IEnumerator LoadIconImage(string url)
         {
-            IconImage = BlankSprite(8, 8);
+            IconImage = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), new Vector2(0.5f, 0.5f));
             yield break;
         }
 
         public IEnumerator LoadCoverImage(string url)
         {
-            CoverImage = BlankSprite(16, 9);
+            CoverImage = Sprite.Create(new Texture2D(16, 9), new Rect(0, 0, 16, 9), new Vector2(0.5f, 0.5f));
             yield break;
         }
 
@@ -116,35 +95,22 @@ namespace AudienceNetwork
         {
             if (_handler)
             {
-                _handler.Detach(this);
+                _handler.nativeAd = null;
             }
-            _handler = null;
-            _disposed = true;
-            _loaded = false;
-            NativeAdDidLoad = null;
-            NativeAdDidFailWithError = null;
-            NativeAdWillLogImpression = null;
         }
 
-        // Called by the NativeAdHandler while its object is shown: the first time after a load counts as the impression.
+        // Called by the NativeAdHandler while its object is active: the impression, once per load.
         internal void ReportVisible()
         {
-            if (!_loaded || _impressionLogged)
+            if (_impressionDue)
             {
-                return;
+                _impressionDue = false;
+                Debug.Log("[AudienceNetwork stand-in] impression of native ad " + _placementId);
+                if (NativeAdWillLogImpression != null)
+                {
+                    NativeAdWillLogImpression();
+                }
             }
-            _impressionLogged = true;
-            Debug.Log("[AudienceNetwork stand-in] impression of native ad " + _placementId);
-            if (NativeAdWillLogImpression != null)
-            {
-                NativeAdWillLogImpression();
-            }
-        }
-
-        private static Sprite BlankSprite(int width, int height)
-        {
-            var texture = new Texture2D(width, height);
-            return Sprite.Create(texture, new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f));
         }
     }
 }

@@ -1,6 +1,5 @@
-// Stand-in for the DOTween library's hidden updater component (DG.Tweening): a MonoBehaviour on a "[DOTween]"
-// object made on demand (made again after Engine.Reset destroyed it) whose Update advances every tween by
-// Time.deltaTime. The tween list is cleared on Engine.Resetting.
+// Stand-in for the DOTween library's hidden updater (DG.Tweening): a "[DOTween]" object, made on demand, that
+// advances every tween each frame; the tweens are dropped on Engine.Resetting.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,7 +7,7 @@ namespace DG.Tweening
 {
     internal class TweenRunner : MonoBehaviour
     {
-        private static List<Tween> s_tweens = new List<Tween>();
+        private static List<Tweener> s_tweens = new List<Tweener>();
         private static GameObject s_runnerObject;
 
         static TweenRunner()
@@ -22,7 +21,7 @@ namespace DG.Tweening
             s_runnerObject = null;
         }
 
-        internal static void Add(Tween tween)
+        internal static void Add(Tweener tween)
         {
             s_tweens.Add(tween);
             if (!s_runnerObject)
@@ -34,13 +33,11 @@ namespace DG.Tweening
 
         private void Update()
         {
-            var snapshot = s_tweens.ToArray();
-            var deltaTime = Time.deltaTime;
-            for (int i = 0; i < snapshot.Length; i++)
+            foreach (var tween in s_tweens.ToArray())
             {
-                if (!snapshot[i].Advance(deltaTime))
+                if (!tween.Advance(Time.deltaTime))
                 {
-                    s_tweens.Remove(snapshot[i]);
+                    s_tweens.Remove(tween);
                 }
             }
         }

@@ -1,7 +1,4 @@
-// Stand-in for the DOTween library's Tweener (DG.Tweening): here a path tween of a Transform's localPosition.
-// The path runs from the localPosition at the tween's first frame through the given points, along straight
-// segments, by length.
-using System.Collections.Generic;
+// Stand-in for the DOTween library's Tweener (DG.Tweening): a path tween of a Transform's localPosition.
 using UnityEngine;
 
 namespace DG.Tweening
@@ -9,63 +6,68 @@ namespace DG.Tweening
     public class Tweener : Tween
     {
         private Transform _target;
-        private Vector3[] _waypoints;
-        private List<Vector3> _points = new List<Vector3>();
-        private List<float> _lengths = new List<float>();
-        private float _totalLength;
+        private Vector3[] _points;
+        private float _duration;
+        private float _elapsed;
+        private bool _started;
 
-        internal Tweener(Transform target, Vector3[] waypoints, float duration)
-            : base(duration)
+        internal Tweener(Transform target, Vector3[] path, float duration)
         {
             _target = target;
-            _waypoints = waypoints != null ? (Vector3[])waypoints.Clone() : new Vector3[0];
+            _points = new Vector3[path.Length + 1];
+            path.CopyTo(_points, 1);
+            _duration = duration;
         }
 
-        internal override bool IsTargetAlive()
+        // One frame: from the localPosition at the first frame through the points, by length; false once over
+        // (OnComplete is called once at the end, not when the target was destroyed).
+        internal bool Advance(float deltaTime)
         {
-            return _target;
-        }
-
-        internal override void OnStart()
-        {
-            _points.Clear();
-            _lengths.Clear();
-            _points.Add(_target.localPosition);
-            for (int i = 0; i < _waypoints.Length; i++)
+            if (!_target)
             {
-                _points.Add(_waypoints[i]);
+                return false;
             }
-            _totalLength = 0f;
-            for (int i = 1; i < _points.Count; i++)
+            if (!_started)
+            {
+                _started = true;
+                _points[0] = _target.localPosition;
+            }
+            _elapsed = _elapsed + deltaTime;
+            var finished = _elapsed >= _duration;
+            var t = finished ? 1f : _elapsed / _duration;
+            if (ease == Ease.InFlash)
+            {
+                t = t * t;
+            }
+            var distance = 0f;
+            for (int i = 1; i < _points.Length; i++)
+            {
+                distance = distance + Vector3.Distance(_points[i - 1], _points[i]);
+            }
+            distance = distance * t;
+            var position = _points[_points.Length - 1];
+            for (int i = 1; i < _points.Length; i++)
             {
                 var length = Vector3.Distance(_points[i - 1], _points[i]);
-                _lengths.Add(length);
-                _totalLength = _totalLength + length;
-            }
-        }
-
-        internal override void Apply(float position)
-        {
-            var last = _points[_points.Count - 1];
-            if (position >= 1f || _totalLength <= 0f)
-            {
-                _target.localPosition = position >= 1f || _points.Count == 1 ? last : _points[0];
-                return;
-            }
-            var distance = position * _totalLength;
-            for (int i = 0; i < _lengths.Count; i++)
-            {
-                var length = _lengths[i];
-                if (distance <= length && length > 0f)
+                if (distance < length)
                 {
-                    var from = _points[i];
-                    var to = _points[i + 1];
-                    _target.localPosition = from + (to - from) * (distance / length);
-                    return;
+                    position = _points[i - 1] + (_points[i] - _points[i - 1]) * (distance / length);
+                    break;
                 }
                 distance = distance - length;
             }
-            _target.localPosition = last;
+            _target.localPosition = position;
+            if (!finished)
+            {
+                return true;
+            }
+            var callback = onComplete;
+            onComplete = null;
+            if (callback != null)
+            {
+                callback();
+            }
+            return false;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK's IGraphResult (Facebook.Unity); no Facebook service is reached.
+// Stand-in for the Facebook SDK's IGraphResult (Facebook.Unity).
 namespace Facebook.Unity
 {
     public interface IGraphResult : IResult

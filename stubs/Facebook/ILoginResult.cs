@@ -1,8 +1,7 @@
-// Stand-in for the Facebook SDK's ILoginResult (Facebook.Unity); no Facebook service is reached.
+// Stand-in for the Facebook SDK's ILoginResult (Facebook.Unity).
 namespace Facebook.Unity
 {
     public interface ILoginResult : IResult
     {
-        AccessToken AccessToken { get; }
     }
 }

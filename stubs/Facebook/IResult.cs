@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK's IResult (Facebook.Unity); no Facebook service is reached.
+// Stand-in for the Facebook SDK's IResult (Facebook.Unity).
 using System.Collections.Generic;
 
 namespace Facebook.Unity

@@ -1,14 +1,12 @@
-// Stand-in for the Facebook SDK's result base class (Facebook.Unity): a plain IResult; no Facebook service is reached.
-// RawResult is the JSON text of ResultDictionary.
+// Stand-in for the Facebook SDK's result classes (Facebook.Unity), one class for login, graph and app request results.
 using System.Collections.Generic;
 using System.Text.Json;
 
 namespace Facebook.Unity
 {
-    public class ResultBase : IResult
+    public class ResultBase : ILoginResult, IGraphResult, IAppRequestResult
     {
         private string _error;
-        private string _rawResult;
         private bool _cancelled;
         private IDictionary<string, object> _resultDictionary;
 
@@ -17,10 +15,6 @@ namespace Facebook.Unity
             _resultDictionary = resultDictionary;
             _error = error;
             _cancelled = cancelled;
-            if (resultDictionary != null)
-            {
-                _rawResult = JsonSerializer.Serialize(resultDictionary);
-            }
         }
 
         public string Error
@@ -30,7 +24,7 @@ namespace Facebook.Unity
 
         public string RawResult
         {
-            get { return _rawResult; }
+            get { return JsonSerializer.Serialize(_resultDictionary); }
         }
 
         public bool Cancelled
@@ -41,11 +35,6 @@ namespace Facebook.Unity
         public IDictionary<string, object> ResultDictionary
         {
             get { return _resultDictionary; }
-        }
-
-        public override string ToString()
-        {
-            return string.Format("{0}: Error={1} Cancelled={2} RawResult={3}", GetType().Name, _error, _cancelled, _rawResult);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads SDK's AdFailedToLoadEventArgs (GoogleMobileAds.Api); no ad network is reached.
+// Stand-in for the Google Mobile Ads SDK's AdFailedToLoadEventArgs (GoogleMobileAds.Api).
 using System;
 
 namespace GoogleMobileAds.Api

@@ -1,10 +1,8 @@
-// Stand-in for the Google Mobile Ads SDK's AdPosition (GoogleMobileAds.Api); no ad network is reached.
+// Stand-in for the Google Mobile Ads SDK's AdPosition (GoogleMobileAds.Api).
 namespace GoogleMobileAds.Api
 {
     public enum AdPosition
     {
-        Top,
-        Bottom,
         Center
     }
 }

@@ -1,12 +1,11 @@
 // Stand-in for the Google Mobile Ads SDK's AdRequest and AdRequest.Builder (GoogleMobileAds.Api); no ad network is reached.
-// Test switch: AdRequest.NoFill (static, default false). While it is set, every LoadAd of an InterstitialAd,
-// NativeExpressAdView or BannerView reports OnAdFailedToLoad ("No fill") instead of loading. Cleared on Engine.Resetting.
 using System;
 
 namespace GoogleMobileAds.Api
 {
     public class AdRequest
     {
+        // Test switch: every LoadAd answers OnAdFailedToLoad ("No fill"); cleared on Engine.Resetting.
         public static bool NoFill;
 
         static AdRequest()
@@ -19,31 +18,19 @@ namespace GoogleMobileAds.Api
             NoFill = false;
         }
 
-        private AdRequest()
+        internal static void AnswerLoad(object ad, string what, EventHandler<EventArgs> onLoaded,
+            EventHandler<AdFailedToLoadEventArgs> onFailed)
         {
-        }
-
-        // Answers a load at once: the loaded callback, or the failed one while NoFill is set.
-        internal static void AnswerLoad(object sender, string kind, string adUnitId, EventHandler<EventArgs> onLoaded,
-            EventHandler<AdFailedToLoadEventArgs> onFailed, out bool loaded)
-        {
-            if (NoFill)
+            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] " + (NoFill ? "no fill for " : "loaded blank ") + what);
+            if (NoFill && onFailed != null)
             {
-                loaded = false;
-                UnityEngine.Debug.Log("[GoogleMobileAds stand-in] no fill for " + kind + " " + adUnitId);
-                if (onFailed != null)
-                {
-                    var args = new AdFailedToLoadEventArgs();
-                    args.Message = "No fill";
-                    onFailed(sender, args);
-                }
-                return;
+                var args = new AdFailedToLoadEventArgs();
+                args.Message = "No fill";
+                onFailed(ad, args);
             }
-            loaded = true;
-            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] loaded blank " + kind + " for unit " + adUnitId);
-            if (onLoaded != null)
+            else if (!NoFill && onLoaded != null)
             {
-                onLoaded(sender, EventArgs.Empty);
+                onLoaded(ad, EventArgs.Empty);
             }
         }
 

@@ -1,30 +1,18 @@
-// Stand-in for the Google Mobile Ads SDK's AdSize (GoogleMobileAds.Api); no ad network is reached.
+// Stand-in for the Google Mobile Ads SDK's AdSize (GoogleMobileAds.Api).
 namespace GoogleMobileAds.Api
 {
     public class AdSize
     {
-        private int _width;
-        private int _height;
+        private string _text;
 
         public AdSize(int width, int height)
         {
-            _width = width;
-            _height = height;
-        }
-
-        public int Width
-        {
-            get { return _width; }
-        }
-
-        public int Height
-        {
-            get { return _height; }
+            _text = width + "x" + height;
         }
 
         public override string ToString()
         {
-            return _width + "x" + _height;
+            return _text;
         }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for the Google Mobile Ads SDK's InterstitialAd (GoogleMobileAds.Api); no ad network is reached.
-// A load answers at once (see AdRequest.NoFill). Show of a loaded ad logs that it is shown, the ad is used up,
-// and OnAdClosed is raised as the user closes it.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -13,7 +11,6 @@ namespace GoogleMobileAds.Api
 
         private string _adUnitId;
         private bool _loaded;
-        private bool _destroyed;
 
         public InterstitialAd(string adUnitId)
         {
@@ -22,12 +19,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            if (_destroyed)
-            {
-                UnityEngine.Debug.LogWarning("[GoogleMobileAds stand-in] LoadAd on a destroyed interstitial " + _adUnitId);
-                return;
-            }
-            AdRequest.AnswerLoad(this, "interstitial", _adUnitId, OnAdLoaded, OnAdFailedToLoad, out _loaded);
+            _loaded = !AdRequest.NoFill;
+            AdRequest.AnswerLoad(this, "interstitial " + _adUnitId, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public bool IsLoaded()
@@ -35,25 +28,19 @@ namespace GoogleMobileAds.Api
             return _loaded;
         }
 
+        // A loaded ad is used up; the user closes it at once.
         public void Show()
         {
             if (!_loaded)
             {
-                UnityEngine.Debug.LogWarning("[GoogleMobileAds stand-in] interstitial " + _adUnitId + " is not loaded; nothing shown");
                 return;
             }
             _loaded = false;
-            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] shows interstitial " + _adUnitId + " (blank); the user closes it");
+            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] shows interstitial " + _adUnitId);
             if (OnAdClosed != null)
             {
                 OnAdClosed(this, EventArgs.Empty);
             }
-        }
-
-        public void Destroy()
-        {
-            _loaded = false;
-            _destroyed = true;
         }
     }
 }

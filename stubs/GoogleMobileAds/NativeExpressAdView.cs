@@ -1,5 +1,4 @@
 // Stand-in for the Google Mobile Ads SDK's NativeExpressAdView (GoogleMobileAds.Api); no ad network is reached.
-// A load answers at once (see AdRequest.NoFill); Show and Hide log what the view would do.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -8,49 +7,32 @@ namespace GoogleMobileAds.Api
     {
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        // Raised by the real view when the user comes back from the ad; the stand-in never raises it.
 #pragma warning disable 67
         public event EventHandler<EventArgs> OnAdClosed;
 #pragma warning restore 67
 
         private string _adUnitId;
         private AdSize _size;
-        private AdPosition _position;
-        private bool _loaded;
-        private bool _destroyed;
 
         public NativeExpressAdView(string adUnitId, AdSize adSize, AdPosition position)
         {
             _adUnitId = adUnitId;
             _size = adSize;
-            _position = position;
         }
 
         public void LoadAd(AdRequest request)
         {
-            if (_destroyed)
-            {
-                UnityEngine.Debug.LogWarning("[GoogleMobileAds stand-in] LoadAd on a destroyed native express view " + _adUnitId);
-                return;
-            }
-            AdRequest.AnswerLoad(this, "native express ad", _adUnitId, OnAdLoaded, OnAdFailedToLoad, out _loaded);
+            AdRequest.AnswerLoad(this, "native express ad " + _adUnitId, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public void Show()
         {
-            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] shows native express view " + _adUnitId + " " + _size + " at " + _position
-                + (_loaded ? " (blank ad)" : " (empty, nothing loaded)"));
+            UnityEngine.Debug.Log("[GoogleMobileAds stand-in] shows native express view " + _adUnitId + " " + _size);
         }
 
         public void Hide()
         {
             UnityEngine.Debug.Log("[GoogleMobileAds stand-in] hides native express view " + _adUnitId);
-        }
-
-        public void Destroy()
-        {
-            _loaded = false;
-            _destroyed = true;
         }
     }
 }

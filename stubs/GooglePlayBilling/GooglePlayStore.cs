@@ -1,6 +1,4 @@
 // Stand-in for the Google Play store's billing (GooglePlayBilling); no store is reached and nothing is charged.
-// Purchase logs the purchase dialog and answers (productId, paid) at once. It answers unpaid unless a test has
-// called GooglePlayStore.AnswerPaidForTests(true); that choice is cleared on Engine.Resetting.
 using System;
 using UnityEngine;
 
@@ -20,6 +18,7 @@ namespace GooglePlayBilling
             s_answerPaid = false;
         }
 
+        // Test switch: Purchase answers paid (it answers unpaid otherwise); cleared on Engine.Resetting.
         public static void AnswerPaidForTests(bool paid)
         {
             s_answerPaid = paid;
@@ -27,13 +26,8 @@ namespace GooglePlayBilling
 
         public static void Purchase(string productId, Action<string, bool> onFinished)
         {
-            var paid = s_answerPaid;
-            Debug.Log("[GooglePlayBilling stand-in] purchase dialog for " + productId + ": "
-                + (paid ? "paid (test answer)" : "not paid (no store here)"));
-            if (onFinished != null)
-            {
-                onFinished(productId, paid);
-            }
+            Debug.Log("[GooglePlayBilling stand-in] purchase dialog for " + productId + ": " + (s_answerPaid ? "paid" : "not paid"));
+            onFinished(productId, s_answerPaid);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Mobvista SDK's MVCampaign (AssemblyCSharpMVpass), the JSON shape of one native ad; no ad network is reached.
+// Stand-in for the Mobvista SDK's MVCampaign (AssemblyCSharpMVpass), the JSON of one native ad.
 using System;
 
 namespace AssemblyCSharpMVpass

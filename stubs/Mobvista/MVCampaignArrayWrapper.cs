@@ -1,4 +1,4 @@
-// Stand-in for the Mobvista SDK's MVCampaignArrayWrapper (AssemblyCSharpMVpass), the JSON {"objects":[...]}; no ad network is reached.
+// Stand-in for the Mobvista SDK's MVCampaignArrayWrapper (AssemblyCSharpMVpass), the JSON {"objects":[...]}.
 using System;
 
 namespace AssemblyCSharpMVpass

@@ -1,4 +1,4 @@
-// Stand-in for the Mobvista SDK's MVCampaignTrack (AssemblyCSharpMVpass), the JSON of a redirection message; no ad network is reached.
+// Stand-in for the Mobvista SDK's MVCampaignTrack (AssemblyCSharpMVpass), the JSON of a redirection.
 using System;
 
 namespace AssemblyCSharpMVpass

@@ -1,23 +1,19 @@
-// Stand-in for the Mobvista SDK's MVNativeAdsUnity (AssemblyCSharpMVpass); no ad network is reached.
-// LoadNativeAdsInUnity answers at once the way the real SDK does, by GameObject.Find("nativeBridge").SendMessage:
-// "callback_android_data" with {"objects":[MVCampaign...]} (placeholder text and URLs made from the unit id), or
-// "onAdLoadError" with a message. Test switch: MVNativeAdsUnity.NoFill (static, default false): while it is set,
-// every load answers "onAdLoadError". NoFill is cleared on Engine.Resetting.
-using System.Collections.Generic;
+// Stand-in for the Mobvista SDK's MVNativeAdsUnity and MVAdCategory (AssemblyCSharpMVpass); no ad network is reached.
 using UnityEngine;
 
 namespace AssemblyCSharpMVpass
 {
+    public enum MVAdCategory
+    {
+        MV_AD_CATEGORY_ALL
+    }
+
     public class MVNativeAdsUnity
     {
+        // Test switch: every load answers "onAdLoadError"; cleared on Engine.Resetting.
         public static bool NoFill;
 
-        private const string BridgeName = "nativeBridge";
-
         private string _unitId;
-        private int _adsNum;
-        private bool _initialized;
-        private List<int> _registered = new List<int>();
 
         static MVNativeAdsUnity()
         {
@@ -33,27 +29,15 @@ namespace AssemblyCSharpMVpass
             MVAdCategory category, MVTemplate[] templates)
         {
             _unitId = unitId;
-            _adsNum = adsNum;
-            _initialized = true;
-            Debug.Log("[Mobvista stand-in] native ads set up for unit " + unitId + " (" + adsNum + " ad(s))");
         }
 
+        // Answers as the SDK does, by SendMessage to the object named "nativeBridge": one placeholder ad, or an error.
         public void LoadNativeAdsInUnity()
         {
-            var bridge = GameObject.Find(BridgeName);
+            var bridge = GameObject.Find("nativeBridge");
             if (bridge == null)
             {
-                Debug.LogWarning("[Mobvista stand-in] no active object named " + BridgeName + "; the answer is lost");
-                return;
-            }
-            if (!MVUnity.IsInitialized)
-            {
-                bridge.SendMessage("onAdLoadError", "SDK not initialized");
-                return;
-            }
-            if (!_initialized)
-            {
-                bridge.SendMessage("onAdLoadError", "native ads not initialized");
+                Debug.LogWarning("[Mobvista stand-in] no active nativeBridge object; the answer is lost");
                 return;
             }
             if (NoFill)
@@ -62,41 +46,26 @@ namespace AssemblyCSharpMVpass
                 bridge.SendMessage("onAdLoadError", "no fill");
                 return;
             }
-            int count = _adsNum > 0 ? _adsNum : 1;
+            var campaign = new MVCampaign();
+            var ad = "Ad " + _unitId;
+            campaign.appName = ad;
+            campaign.appDesc = ad + " description";
+            campaign.adCall = ad + " action";
+            campaign.iconUrl = "https://example.invalid/mobvista/" + _unitId + "/icon.png";
+            campaign.imageUrl = "https://example.invalid/mobvista/" + _unitId + "/image.png";
             var wrapper = new MVCampaignArrayWrapper();
-            wrapper.objects = new MVCampaign[count];
-            for (int i = 0; i < count; i++)
-            {
-                var campaign = new MVCampaign();
-                var ad = "Ad " + _unitId + (count > 1 ? " #" + i : "");
-                campaign.index = i;
-                campaign.appName = ad;
-                campaign.appDesc = ad + " description";
-                campaign.adCall = ad + " action";
-                campaign.iconUrl = "https://example.invalid/mobvista/" + _unitId + "/" + i + "/icon.png";
-                campaign.imageUrl = "https://example.invalid/mobvista/" + _unitId + "/" + i + "/image.png";
-                wrapper.objects[i] = campaign;
-            }
-            Debug.Log("[Mobvista stand-in] loaded " + count + " blank native ad(s) for unit " + _unitId);
+            wrapper.objects = new MVCampaign[] { campaign };
+            Debug.Log("[Mobvista stand-in] loaded a blank native ad for unit " + _unitId);
             bridge.SendMessage("callback_android_data", JsonUtility.ToJson(wrapper));
         }
 
         public void RegisterViewForAndroid(int x, int y, int width, int height, int index)
         {
-            if (!_registered.Contains(index))
-            {
-                _registered.Add(index);
-            }
-            Debug.Log(string.Format("[Mobvista stand-in] native ad {0} of unit {1} registered on view ({2},{3},{4}x{5})",
-                index, _unitId, x, y, width, height));
+            Debug.Log("[Mobvista stand-in] native ad " + index + " of unit " + _unitId + " shown");
         }
 
         public void UnRegisterViewForAndroid(int index)
         {
-            if (_registered.Remove(index))
-            {
-                Debug.Log("[Mobvista stand-in] native ad " + index + " of unit " + _unitId + " unregistered");
-            }
         }
     }
 }

@@ -1,6 +1,11 @@
-// Stand-in for the Mobvista SDK's MVTemplate (AssemblyCSharpMVpass); no ad network is reached.
+// Stand-in for the Mobvista SDK's MVTemplate and MVAdTemplateType (AssemblyCSharpMVpass).
 namespace AssemblyCSharpMVpass
 {
+    public enum MVAdTemplateType
+    {
+        TYPE_BIG_IMAGE
+    }
+
     public class MVTemplate
     {
         public MVAdTemplateType templateType;

@@ -1,4 +1,4 @@
-// Stand-in for the NGUI library's TweenPosition: moves localPosition from `from` to `to` as the UITweener plays.
+// Stand-in for the NGUI library's TweenPosition: moves localPosition from `from` to `to`.
 using UnityEngine;
 
 public class TweenPosition : UITweener

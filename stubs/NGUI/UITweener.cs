@@ -1,7 +1,5 @@
-// Stand-in for the NGUI library's UITweener; plain in-memory tween, not abstract so that fields typed UITweener
-// can be built. A tweener waits until PlayForward; then each Update adds Time.deltaTime / duration to its factor
-// and calls OnUpdate(factor, isFinished); at factor 1 it stops and disables itself. ResetToBeginning puts the
-// factor back to 0 and samples it. The base class animates nothing.
+// Stand-in for the NGUI library's UITweener: from PlayForward, each frame moves its factor by Time.deltaTime / duration
+// up to 1, then it disables itself. Not abstract, so that fields typed UITweener can be built.
 using UnityEngine;
 
 public class UITweener : MonoBehaviour
@@ -33,22 +31,13 @@ public class UITweener : MonoBehaviour
         {
             return;
         }
-        if (duration > 0f)
-        {
-            _factor = _factor + Time.deltaTime / duration;
-        }
-        else
-        {
-            _factor = 1f;
-        }
+        _factor = duration > 0f ? _factor + Time.deltaTime / duration : 1f;
         if (_factor >= 1f)
         {
             _factor = 1f;
             _playing = false;
-            OnUpdate(1f, true);
-            enabled = false;
-            return;
         }
-        OnUpdate(_factor, false);
+        OnUpdate(_factor, !_playing);
+        enabled = _playing;
     }
 }

@@ -1,7 +1,4 @@
 // Stand-in for the SimpleJSON library's JSONNode (SimpleJSON); parsing is handed to System.Text.Json.
-// Parse gives null for text that is not JSON (empty text included); the string indexer gives null for a missing
-// key (or when the node is not an object); (string)node gives a string's value, other values' JSON text, and
-// null for a null node or a JSON null.
 using System.Text.Json;
 
 namespace SimpleJSON
@@ -15,12 +12,9 @@ namespace SimpleJSON
             _element = element;
         }
 
+        // null for text that is not JSON
         public static JSONNode Parse(string text)
         {
-            if (string.IsNullOrEmpty(text))
-            {
-                return null;
-            }
             try
             {
                 using (var document = JsonDocument.Parse(text))
@@ -34,16 +28,13 @@ namespace SimpleJSON
             }
         }
 
+        // null for a missing key or a node that is not an object
         public JSONNode this[string key]
         {
             get
             {
-                if (_element.ValueKind != JsonValueKind.Object || key == null)
-                {
-                    return null;
-                }
                 JsonElement child;
-                if (_element.TryGetProperty(key, out child))
+                if (_element.ValueKind == JsonValueKind.Object && _element.TryGetProperty(key, out child))
                 {
                     return new JSONNode(child);
                 }
@@ -51,9 +42,10 @@ namespace SimpleJSON
             }
         }
 
+        // a string's value, other values' JSON text, null for a JSON null
         public static explicit operator string(JSONNode node)
         {
-            if (node == null)
+            if (node == null || node._element.ValueKind == JsonValueKind.Null)
             {
                 return null;
             }
@@ -61,16 +53,7 @@ namespace SimpleJSON
             {
                 return node._element.GetString();
             }
-            if (node._element.ValueKind == JsonValueKind.Null)
-            {
-                return null;
-            }
             return node._element.GetRawText();
-        }
-
-        public override string ToString()
-        {
-            return _element.GetRawText();
         }
     }
 }

@@ -6,17 +6,10 @@ namespace UnityEngine
 {
     public static class Application
     {
-        /// <summary>
-        /// The folder "persistent" beside the program; made when first asked for.
-        /// </summary>
+        // The folder "persistent" beside the program.
         public static string persistentDataPath
         {
-            get
-            {
-                var path = Path.Combine(AppContext.BaseDirectory, "persistent");
-                Directory.CreateDirectory(path);
-                return path;
-            }
+            get { return Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "persistent")).FullName; }
         }
 
         public static void OpenURL(string url)

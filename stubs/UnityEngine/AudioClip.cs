@@ -2,20 +2,7 @@
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// A named clip without sound.
-    /// </summary>
     public class AudioClip : Object
     {
-        private AudioClip()
-        {
-        }
-
-        internal static AudioClip Blank(string name)
-        {
-            var clip = new AudioClip();
-            clip.name = name;
-            return clip;
-        }
     }
 }

@@ -1,34 +1,13 @@
 // Stand-in for the Unity engine's AudioSource (UnityEngine); not the real engine.
+// Plays nothing: Play and Stop log what they would do.
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Plays nothing: Play and Stop log what they would do and set isPlaying.
-    /// </summary>
     public class AudioSource : Behaviour
     {
-        private AudioClip sourceClip;
-        private bool looping;
-        private float sourceVolume = 1f;
+        public AudioClip clip;
+        public bool loop;
         private bool playing;
-
-        public AudioClip clip
-        {
-            get { return sourceClip; }
-            set { sourceClip = value; }
-        }
-
-        public bool loop
-        {
-            get { return looping; }
-            set { looping = value; }
-        }
-
-        public float volume
-        {
-            get { return sourceVolume; }
-            set { sourceVolume = Mathf.Clamp(value, 0f, 1f); }
-        }
 
         public bool isPlaying
         {
@@ -38,7 +17,7 @@ namespace UnityEngine
         public void Play()
         {
             playing = true;
-            Debug.Log("AudioSource.Play: " + ClipName() + (looping ? " (loop)" : string.Empty) + " on " + name);
+            Debug.Log("AudioSource.Play: " + ClipName() + (loop ? " (loop)" : "") + " on " + name);
         }
 
         public void Stop()
@@ -49,11 +28,7 @@ namespace UnityEngine
 
         private string ClipName()
         {
-            if (sourceClip == null)
-            {
-                return "no clip";
-            }
-            return sourceClip.name;
+            return clip == null ? "no clip" : clip.name;
         }
     }
 }

@@ -4,12 +4,6 @@ namespace UnityEngine
 {
     public class Behaviour : Component
     {
-        private bool isEnabled = true;
-
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set { isEnabled = value; }
-        }
+        public bool enabled = true;
     }
 }

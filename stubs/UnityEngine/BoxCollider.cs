@@ -4,12 +4,6 @@ namespace UnityEngine
 {
     public class BoxCollider : Collider
     {
-        private Vector3 boxSize = new Vector3(1f, 1f, 1f);
-
-        public Vector3 size
-        {
-            get { return boxSize; }
-            set { boxSize = value; }
-        }
+        public Vector3 size = new Vector3(1f, 1f, 1f);
     }
 }

@@ -5,100 +5,60 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// A running coroutine. Yielded by another coroutine, that one waits until this has finished.
-    /// Each coroutine keeps its own wait (start frame and end time), so WaitForSeconds objects
-    /// can be shared.
-    /// </summary>
-    public sealed class Coroutine : YieldInstruction
+    // Yielded by another coroutine, that one waits until this has finished. Each coroutine keeps
+    // its own wait, so WaitForSeconds objects can be shared.
+    public sealed class Coroutine
     {
-        private const double TimeEpsilon = 1e-6;
         private static readonly List<Coroutine> running = new List<Coroutine>();
 
-        private readonly MonoBehaviour owner;
-        private readonly IEnumerator routine;
+        internal MonoBehaviour owner;
+        private IEnumerator routine;
         private bool done;
         private object waitFor;
         private int yieldFrame;
         private double waitUntil;
 
-        private Coroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            this.owner = owner;
-            this.routine = routine;
-        }
-
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            if (routine == null)
-            {
-                Debug.LogError("StartCoroutine: the routine is null.");
-                return null;
-            }
             if (owner == null || !owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object is inactive or destroyed.");
                 return null;
             }
-            var coroutine = new Coroutine(owner, routine);
+            var coroutine = new Coroutine();
+            coroutine.owner = owner;
+            coroutine.routine = routine;
             running.Add(coroutine);
             coroutine.Step();
             return coroutine;
         }
 
-        internal static void Stop(MonoBehaviour owner, Coroutine coroutine)
-        {
-            if (coroutine != null && ReferenceEquals(coroutine.owner, owner))
-            {
-                coroutine.Drop();
-            }
-        }
-
-        internal static void StopAll(MonoBehaviour owner)
-        {
-            var snapshot = running.ToArray();
-            for (var i = 0; i < snapshot.Length; i++)
-            {
-                if (ReferenceEquals(snapshot[i].owner, owner))
-                {
-                    snapshot[i].Drop();
-                }
-            }
-        }
-
-        /// <summary>
-        /// Drops the coroutines whose object is destroyed or inactive, as the engine stops them.
-        /// </summary>
+        // Drops the coroutines whose object is destroyed or inactive, as the engine stops them.
         internal static void DropStopped()
         {
-            var snapshot = running.ToArray();
-            for (var i = 0; i < snapshot.Length; i++)
+            foreach (var coroutine in running.ToArray())
             {
-                if (!snapshot[i].OwnerRunning())
+                if (!coroutine.OwnerRunning())
                 {
-                    snapshot[i].Drop();
+                    coroutine.Drop();
                 }
             }
         }
 
         internal static void Clear()
         {
-            for (var i = 0; i < running.Count; i++)
+            foreach (var coroutine in running)
             {
-                running[i].done = true;
+                coroutine.done = true;
             }
             running.Clear();
         }
 
-        /// <summary>
-        /// The coroutine part of a frame: resumes every coroutine whose wait is over.
-        /// </summary>
+        // The coroutine part of a frame: resumes every coroutine whose wait is over.
         internal static void RunFrame()
         {
-            var snapshot = running.ToArray();
-            for (var i = 0; i < snapshot.Length; i++)
+            foreach (var coroutine in running.ToArray())
             {
-                var coroutine = snapshot[i];
                 if (coroutine.done)
                 {
                     continue;
@@ -106,9 +66,8 @@ namespace UnityEngine
                 if (!coroutine.OwnerRunning())
                 {
                     coroutine.Drop();
-                    continue;
                 }
-                if (coroutine.IsReady())
+                else if (coroutine.IsReady())
                 {
                     coroutine.Step();
                 }
@@ -123,25 +82,16 @@ namespace UnityEngine
         private bool IsReady()
         {
             // Whatever was yielded, the coroutine goes on in a later frame than the one it yielded in.
+            var other = waitFor as Coroutine;
             if (Engine.frameCount <= yieldFrame)
             {
                 return false;
             }
             if (waitFor is WaitForSeconds)
             {
-                return Engine.now + TimeEpsilon >= waitUntil;
+                return Engine.now + 1e-6 >= waitUntil;
             }
-            var custom = waitFor as CustomYieldInstruction;
-            if (custom != null)
-            {
-                return !custom.keepWaiting;
-            }
-            var other = waitFor as Coroutine;
-            if (other != null)
-            {
-                return other.done;
-            }
-            return true;
+            return other == null || other.done;
         }
 
         private void Step()
@@ -153,7 +103,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                // As in the engine: the exception is logged and the coroutine ends.
+                // As in the engine: logged, and the coroutine ends.
                 Drop();
                 Debug.LogError(e);
                 return;
@@ -171,19 +121,14 @@ namespace UnityEngine
             yieldFrame = Engine.frameCount;
             waitFor = routine.Current;
             var wait = waitFor as WaitForSeconds;
+            var nested = waitFor as IEnumerator;
             if (wait != null)
             {
                 waitUntil = Engine.now + Engine.ToSeconds(wait.seconds);
-                return;
             }
-            if (waitFor is CustomYieldInstruction || waitFor is Coroutine)
+            else if (nested != null)
             {
-                return;
-            }
-            var nested = waitFor as IEnumerator;
-            if (nested != null)
-            {
-                // A yielded IEnumerator runs as a coroutine of the same behaviour, and this one waits for it.
+                // Runs as a coroutine of the same behaviour, and this one waits for it.
                 waitFor = Start(owner, nested);
             }
         }
@@ -192,10 +137,8 @@ namespace UnityEngine
         {
             Drop();
             // Coroutines waiting on this one go on at once, in the same frame.
-            var snapshot = running.ToArray();
-            for (var i = 0; i < snapshot.Length; i++)
+            foreach (var waiter in running.ToArray())
             {
-                var waiter = snapshot[i];
                 if (!waiter.done && ReferenceEquals(waiter.waitFor, this) && waiter.OwnerRunning())
                 {
                     waiter.Step();
@@ -203,7 +146,7 @@ namespace UnityEngine
             }
         }
 
-        private void Drop()
+        internal void Drop()
         {
             done = true;
             running.Remove(this);

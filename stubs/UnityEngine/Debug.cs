@@ -3,33 +3,21 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Writes to standard error.
-    /// </summary>
     public static class Debug
     {
         public static void Log(object message)
         {
-            Console.Error.WriteLine(Describe(message));
+            Console.Error.WriteLine(message == null ? "Null" : message.ToString());
         }
 
         public static void LogWarning(object message)
         {
-            Console.Error.WriteLine("Warning: " + Describe(message));
+            Log("Warning: " + message);
         }
 
         public static void LogError(object message)
         {
-            Console.Error.WriteLine("Error: " + Describe(message));
-        }
-
-        private static string Describe(object message)
-        {
-            if (ReferenceEquals(message, null))
-            {
-                return "Null";
-            }
-            return message.ToString();
+            Log("Error: " + message);
         }
     }
 }

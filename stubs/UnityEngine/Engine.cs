@@ -2,129 +2,187 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// What the engine does on its own, driven by hand: building objects as a scene would,
-    /// frames, clicks, key presses, trigger contacts, and a full reset between tests.
-    /// </summary>
+    // What the engine does on its own, driven by hand: building objects as a scene would, frames,
+    // clicks, key presses, trigger contacts, and a full reset between tests.
     public static class Engine
     {
         internal static double now;
         internal static float deltaTime;
         internal static int frameCount;
-
-        private static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<KeyCode> keysDown = new List<KeyCode>();
         private static readonly List<KeyCode> pendingKeys = new List<KeyCode>();
-        private static readonly List<KeyCode> keysDown = new List<KeyCode>();
 
-        /// <summary>
-        /// Raised by Reset after everything is cleared, so stand-ins with static state clear theirs.
-        /// </summary>
+        // Raised by Reset after everything is cleared, so stand-ins with static state clear theirs.
         public static event Action Resetting;
 
-        /// <summary>
-        /// The live GameObjects in the order they were made.
-        /// </summary>
-        public static List<GameObject> Objects
-        {
-            get { return objects; }
-        }
-
-        public static GameObject Build(Type rootType, string name)
-        {
-            return Build(rootType, name, null, null);
-        }
-
-        /// <summary>
-        /// Makes an object carrying a rootType component as a scene or prefab would: each public
-        /// instance field of type GameObject, of a component type or an array of those gets a
-        /// child named after the field (arrays: 3, named NAME0..NAME2) with that component, wired
-        /// the same way; Sprite and Texture2D fields (and arrays of them) get blank placeholders.
-        /// Then beforeAwake(root), then Awake on every built component, root first.
-        /// </summary>
+        // Makes an object carrying a rootType component as a scene or prefab would: each public
+        // instance field of type GameObject, of a component type or an array of those gets a
+        // child named after the field (arrays: 3, named NAME0..NAME2) with that component, wired
+        // the same way; Sprite and Texture2D fields (and arrays of them) get blank placeholders.
+        // Then beforeAwake(root), then Awake on every built component, root first.
         public static GameObject Build(Type rootType, string name, Transform parent, Action<GameObject> beforeAwake)
         {
-            return Wiring.Build(rootType, name, parent, beforeAwake);
+            var go = new GameObject(name);
+            go.transform.SetParentKeepLocal(parent);
+            var built = new List<Component>();
+            Wire(Attach(go, rootType), built, new List<Component>());
+            if (beforeAwake != null)
+            {
+                beforeAwake(go);
+            }
+            AwakeAll(built);
+            return go;
         }
 
-        /// <summary>
-        /// Adds a component to go, wires its fields as Build does, then Awakes what it built.
-        /// </summary>
+        // Adds a component to go, wires its fields as Build does, then Awakes what it built.
         public static Component AddWired(GameObject go, Type type)
         {
-            return Wiring.AddWired(go, type);
+            var built = new List<Component>();
+            var component = Attach(go, type);
+            Wire(component, built, new List<Component>());
+            AwakeAll(built);
+            return component;
         }
 
-        /// <summary>
-        /// One frame of seconds: for each active object, in the order made, each enabled
-        /// MonoBehaviour gets Start (once), Update and FixedUpdate; then the coroutines whose
-        /// wait is over go on.
-        /// </summary>
+        internal static Component Attach(GameObject go, Type type)
+        {
+            if (type == typeof(Transform))
+            {
+                return go.transform;
+            }
+            var component = (Component)Activator.CreateInstance(type, true);
+            component.owner = go;
+            go.components.Add(component);
+            return component;
+        }
+
+        private static void AwakeAll(List<Component> built)
+        {
+            foreach (var component in built)
+            {
+                Messages.Call(component, "Awake");
+            }
+        }
+
+        // Fills the public fields of component (read-only and [NonSerialized] ones are not saved);
+        // path holds the components being built above it.
+        private static void Wire(Component component, List<Component> built, List<Component> path)
+        {
+            built.Add(component);
+            path.Add(component);
+            foreach (var field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false))
+                {
+                    continue;
+                }
+                var value = MakeValue(field.FieldType, field.Name, component, built, path);
+                if (value != null)
+                {
+                    field.SetValue(component, value);
+                }
+            }
+            path.RemoveAt(path.Count - 1);
+        }
+
+        private static object MakeValue(Type type, string name, Component owner, List<Component> built, List<Component> path)
+        {
+            var elementType = type.IsArray ? type.GetElementType() : type;
+            if (elementType != typeof(GameObject) && elementType != typeof(Sprite) && elementType != typeof(Texture2D)
+                && (!typeof(Component).IsAssignableFrom(elementType) || elementType.IsAbstract))
+            {
+                return null;
+            }
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(elementType, 3);
+                for (var i = 0; i < 3; i++)
+                {
+                    array.SetValue(MakeValue(elementType, name + i, owner, built, path), i);
+                }
+                return array;
+            }
+            if (type == typeof(Sprite) || type == typeof(Texture2D))
+            {
+                return Resources.Placeholder(type, name);
+            }
+            // A field of a type being built above refers back to it, instead of nesting without end.
+            for (var i = path.Count - 1; i >= 0 && type != typeof(GameObject); i--)
+            {
+                if (type.IsInstanceOfType(path[i]))
+                {
+                    return path[i];
+                }
+            }
+            var child = new GameObject(name);
+            child.transform.SetParentKeepLocal(owner.transform);
+            if (type == typeof(GameObject))
+            {
+                return child;
+            }
+            var component = Attach(child, type);
+            if (component != child.transform)
+            {
+                Wire(component, built, path);
+            }
+            return component;
+        }
+
+        // One frame of seconds: for each active object, in the order made, each enabled
+        // MonoBehaviour gets Start (once), Update and FixedUpdate; then the coroutines whose
+        // wait is over go on.
         public static void Tick(float seconds)
         {
             now += ToSeconds(seconds);
             deltaTime = seconds;
             frameCount++;
-            keysDown.Clear();
             keysDown.AddRange(pendingKeys);
             pendingKeys.Clear();
-            try
+            foreach (var go in objects.ToArray())
             {
-                var snapshot = objects.ToArray();
-                for (var i = 0; i < snapshot.Length; i++)
+                if (go.activeInHierarchy)
                 {
-                    if (!snapshot[i].activeInHierarchy)
+                    foreach (var component in go.components.ToArray())
                     {
-                        continue;
-                    }
-                    var components = snapshot[i].components.ToArray();
-                    for (var j = 0; j < components.Length; j++)
-                    {
-                        var behaviour = components[j] as MonoBehaviour;
+                        var behaviour = component as MonoBehaviour;
                         if (behaviour != null)
                         {
                             RunBehaviour(behaviour);
                         }
                     }
                 }
-                Coroutine.RunFrame();
             }
-            finally
-            {
-                keysDown.Clear();
-            }
+            Coroutine.RunFrame();
+            keysDown.Clear();
         }
 
         private static void RunBehaviour(MonoBehaviour behaviour)
         {
-            if (!Runs(behaviour))
-            {
-                return;
-            }
-            if (!behaviour.started)
+            if (Runs(behaviour) && !behaviour.started)
             {
                 behaviour.started = true;
                 object result;
-                Messages.Invoke(behaviour, "Start", Messages.NoArgs, out result);
+                Messages.Invoke(behaviour, "Start", new object[0], out result);
                 var routine = result as IEnumerator;
                 if (routine != null)
                 {
                     behaviour.StartCoroutine(routine);
                 }
-                if (!Runs(behaviour))
-                {
-                    return;
-                }
             }
-            Messages.Call(behaviour, "Update");
-            if (!Runs(behaviour))
+            if (Runs(behaviour))
             {
-                return;
+                Messages.Call(behaviour, "Update");
             }
-            Messages.Call(behaviour, "FixedUpdate");
+            if (Runs(behaviour))
+            {
+                Messages.Call(behaviour, "FixedUpdate");
+            }
         }
 
         private static bool Runs(MonoBehaviour behaviour)
@@ -132,27 +190,20 @@ namespace UnityEngine
             return behaviour != null && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
         }
 
-        /// <summary>
-        /// A tap on go: if it is active, calls OnPointerClick on its enabled IPointerClickHandler
-        /// components. Says whether any was called.
-        /// </summary>
+        // A tap on go: if it is active, calls OnPointerClick on its enabled IPointerClickHandler
+        // components. Says whether any was called.
         public static bool Click(GameObject go)
         {
+            var clicked = false;
             if (go == null || !go.activeInHierarchy)
             {
                 return false;
             }
-            var clicked = false;
-            var components = go.components.ToArray();
-            for (var i = 0; i < components.Length; i++)
+            foreach (var component in go.components.ToArray())
             {
-                var handler = components[i] as IPointerClickHandler;
-                if (handler == null || !components[i])
-                {
-                    continue;
-                }
-                var behaviour = components[i] as Behaviour;
-                if (behaviour != null && !behaviour.enabled)
+                var handler = component as IPointerClickHandler;
+                var behaviour = component as Behaviour;
+                if (handler == null || !component || (behaviour != null && !behaviour.enabled))
                 {
                     continue;
                 }
@@ -170,54 +221,45 @@ namespace UnityEngine
             return clicked;
         }
 
-        /// <summary>
-        /// Input.GetKeyDown(key) is true during the next Tick only.
-        /// </summary>
+        // Input.GetKeyDown(key) is true during the next Tick only.
         public static void PressKey(KeyCode key)
         {
             pendingKeys.Add(key);
         }
 
-        /// <summary>
-        /// Sends OnTriggerEnter(other) to target's behaviours: the host says when colliders meet.
-        /// </summary>
+        // The host says when colliders meet: OnTriggerEnter(other) to target's behaviours.
         public static void TriggerEnter(GameObject target, Collider other)
         {
-            SendToBehaviours(target, "OnTriggerEnter", other);
+            Send(target, "OnTriggerEnter", other);
         }
 
         public static void TriggerExit(GameObject target, Collider other)
         {
-            SendToBehaviours(target, "OnTriggerExit", other);
+            Send(target, "OnTriggerExit", other);
         }
 
-        private static void SendToBehaviours(GameObject target, string message, object arg)
+        private static void Send(GameObject target, string message, object arg)
         {
             if (target == null)
             {
                 return;
             }
-            var components = target.components.ToArray();
-            for (var i = 0; i < components.Length; i++)
+            foreach (var component in target.components.ToArray())
             {
-                var behaviour = components[i] as MonoBehaviour;
-                if (behaviour != null)
+                if (component is MonoBehaviour)
                 {
-                    Messages.Call(behaviour, message, arg);
+                    Messages.Call(component, message, arg);
                 }
             }
         }
 
-        /// <summary>
-        /// Destroys every object, clears PlayerPrefs (and its file), time, frame count, key
-        /// presses, coroutines, loaded placeholders and Social scores, then raises Resetting.
-        /// </summary>
+        // Destroys every object, clears PlayerPrefs (and its file), time, frame count, key
+        // presses, coroutines, loaded placeholders and Social scores, then raises Resetting.
         public static void Reset()
         {
-            var snapshot = objects.ToArray();
-            for (var i = 0; i < snapshot.Length; i++)
+            foreach (var go in objects.ToArray())
             {
-                Object.Destroy(snapshot[i]);
+                Object.Destroy(go);
             }
             objects.Clear();
             Coroutine.Clear();
@@ -227,41 +269,19 @@ namespace UnityEngine
             pendingKeys.Clear();
             keysDown.Clear();
             PlayerPrefs.ResetAll();
-            Resources.ClearCache();
-            Social.ResetAll();
-            var handler = Resetting;
-            if (handler != null)
+            Resources.placeholders.Clear();
+            Social.best.Clear();
+            if (Resetting != null)
             {
-                handler();
+                Resetting();
             }
         }
 
-        internal static void Register(GameObject go)
-        {
-            objects.Add(go);
-        }
-
-        internal static void Unregister(GameObject go)
-        {
-            objects.Remove(go);
-        }
-
-        internal static bool IsKeyDown(KeyCode key)
-        {
-            return keysDown.Contains(key);
-        }
-
-        /// <summary>
-        /// A float length of time as the decimal number it was written as (0.02f is 0.02), so
-        /// that sums of frames meet waits exactly.
-        /// </summary>
+        // A float length of time as the decimal number it was written as (0.02f is 0.02), so
+        // that sums of frames meet waits exactly.
         internal static double ToSeconds(float seconds)
         {
-            if (float.IsNaN(seconds) || float.IsInfinity(seconds) || Math.Abs(seconds) > 1e15f)
-            {
-                return seconds;
-            }
-            return (double)(decimal)seconds;
+            return Math.Abs(seconds) < 1e15f ? (double)(decimal)seconds : seconds;
         }
     }
 }

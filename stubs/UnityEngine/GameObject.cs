@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's GameObject (UnityEngine); not the real engine.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,28 +6,21 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        private readonly Transform ownTransform;
+        private readonly Transform ownTransform = new Transform();
         private bool active = true;
-        private string tagName = "Untagged";
+        public string tag = "Untagged";
 
         public GameObject(string name)
         {
             this.name = name;
-            ownTransform = new Transform();
             ownTransform.owner = this;
             components.Add(ownTransform);
-            Engine.Register(this);
+            Engine.objects.Add(this);
         }
 
         public Transform transform
         {
             get { return ownTransform; }
-        }
-
-        public string tag
-        {
-            get { return tagName; }
-            set { tagName = value; }
         }
 
         public bool activeSelf
@@ -38,21 +30,10 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get
-            {
-                if (destroyed || !active)
-                {
-                    return false;
-                }
-                var parent = ownTransform.parent;
-                if (parent == null)
-                {
-                    return true;
-                }
-                return parent.gameObject.activeInHierarchy;
-            }
+            get { return !destroyed && active && (ownTransform.parent == null || ownTransform.parent.gameObject.activeInHierarchy); }
         }
 
+        // Inactive, its coroutines and its children's stop.
         public void SetActive(bool value)
         {
             active = value;
@@ -62,115 +43,50 @@ namespace UnityEngine
             }
         }
 
-        internal void SetActiveQuietly(bool value)
-        {
-            active = value;
-        }
-
-        /// <summary>
-        /// Adds the component and calls its Awake at once.
-        /// </summary>
+        // Calls Awake at once.
         public T AddComponent<T>() where T : Component
         {
-            return (T)AddComponent(typeof(T));
+            var component = Engine.Attach(this, typeof(T));
+            Messages.Call(component, "Awake");
+            return (T)component;
         }
 
-        public Component AddComponent(Type t)
-        {
-            var component = Wiring.Attach(this, t);
-            var behaviour = component as MonoBehaviour;
-            if (behaviour != null)
-            {
-                Messages.Call(behaviour, "Awake");
-            }
-            return component;
-        }
-
-        /// <summary>
-        /// The first component assignable to T, else null.
-        /// </summary>
+        // The first component assignable to T, else null.
         public T GetComponent<T>()
         {
-            for (var i = 0; i < components.Count; i++)
+            foreach (var c in components)
             {
-                if (components[i] is T)
+                if (c is T)
                 {
-                    return (T)(object)components[i];
+                    return (T)(object)c;
                 }
             }
             return default(T);
         }
 
-        public Component GetComponent(Type t)
-        {
-            for (var i = 0; i < components.Count; i++)
-            {
-                if (t.IsInstanceOfType(components[i]))
-                {
-                    return components[i];
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            var found = new List<T>();
-            for (var i = 0; i < components.Count; i++)
-            {
-                if (components[i] is T)
-                {
-                    found.Add((T)(object)components[i]);
-                }
-            }
-            return found.ToArray();
-        }
-
-        /// <summary>
-        /// An active live object with that name (the first made), else null.
-        /// </summary>
+        // An active live object with that name (the first made), else null.
         public static GameObject Find(string name)
         {
-            var objects = Engine.Objects;
-            for (var i = 0; i < objects.Count; i++)
+            foreach (var go in Engine.objects)
             {
-                if (objects[i].name == name && objects[i].activeInHierarchy)
+                if (go.name == name && go.activeInHierarchy)
                 {
-                    return objects[i];
+                    return go;
                 }
             }
             return null;
         }
 
-        /// <summary>
-        /// Calls methodName (any access, with one parameter, or with none) on every MonoBehaviour
-        /// of this object.
-        /// </summary>
+        // Calls methodName (any access, with one parameter or none) on every MonoBehaviour here.
         public void SendMessage(string methodName, object value)
         {
-            var received = false;
-            var snapshot = components.ToArray();
-            var args = new object[] { value };
-            for (var i = 0; i < snapshot.Length; i++)
+            foreach (var c in components.ToArray())
             {
-                var behaviour = snapshot[i] as MonoBehaviour;
-                if (behaviour == null)
-                {
-                    continue;
-                }
                 object result;
-                if (Messages.Invoke(behaviour, methodName, args, out result))
+                if (c is MonoBehaviour && !Messages.Invoke(c, methodName, new object[] { value }, out result))
                 {
-                    received = true;
+                    Messages.Invoke(c, methodName, new object[0], out result);
                 }
-                else if (Messages.Invoke(behaviour, methodName, Messages.NoArgs, out result))
-                {
-                    received = true;
-                }
-            }
-            if (!received)
-            {
-                Debug.LogWarning("SendMessage " + methodName + " has no receiver on " + name);
             }
         }
 
@@ -183,16 +99,15 @@ namespace UnityEngine
         private void MarkDestroyed()
         {
             destroyed = true;
-            for (var i = 0; i < components.Count; i++)
+            foreach (var c in components)
             {
-                components[i].destroyed = true;
+                c.destroyed = true;
             }
-            var children = ownTransform.Children();
-            for (var i = 0; i < children.Length; i++)
+            foreach (var child in ownTransform.children)
             {
-                children[i].gameObject.MarkDestroyed();
+                child.gameObject.MarkDestroyed();
             }
-            Engine.Unregister(this);
+            Engine.objects.Remove(this);
         }
     }
 }

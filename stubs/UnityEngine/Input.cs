@@ -4,12 +4,10 @@ namespace UnityEngine
 {
     public static class Input
     {
-        /// <summary>
-        /// True during the Engine.Tick that follows Engine.PressKey(key).
-        /// </summary>
+        // True during the Engine.Tick that follows Engine.PressKey(key).
         public static bool GetKeyDown(KeyCode key)
         {
-            return Engine.IsKeyDown(key);
+            return Engine.keysDown.Contains(key);
         }
     }
 }

@@ -6,10 +6,7 @@ using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// JSON of public fields (arrays included), as the engine's serializer sees an object;
-    /// properties are left out. Uses System.Text.Json.
-    /// </summary>
+    // Public fields (arrays included), as the engine's serializer sees an object; properties are left out.
     public static class JsonUtility
     {
         private static JsonSerializerOptions options;
@@ -21,11 +18,7 @@ namespace UnityEngine
 
         public static string ToJson(object obj)
         {
-            if (obj == null)
-            {
-                return string.Empty;
-            }
-            return JsonSerializer.Serialize(obj, obj.GetType(), Options());
+            return obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), Options());
         }
 
         private static JsonSerializerOptions Options()
@@ -34,21 +27,16 @@ namespace UnityEngine
             {
                 var resolver = new DefaultJsonTypeInfoResolver();
                 resolver.Modifiers.Add(LeaveOutProperties);
-                var made = new JsonSerializerOptions();
-                made.IncludeFields = true;
-                made.NumberHandling = JsonNumberHandling.AllowReadingFromString;
-                made.TypeInfoResolver = resolver;
-                options = made;
+                options = new JsonSerializerOptions();
+                options.IncludeFields = true;
+                options.NumberHandling = JsonNumberHandling.AllowReadingFromString;
+                options.TypeInfoResolver = resolver;
             }
             return options;
         }
 
         private static void LeaveOutProperties(JsonTypeInfo info)
         {
-            if (info.Kind != JsonTypeInfoKind.Object)
-            {
-                return;
-            }
             for (var i = info.Properties.Count - 1; i >= 0; i--)
             {
                 if (info.Properties[i].AttributeProvider is PropertyInfo)

@@ -5,52 +5,38 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Finds message methods by name and parameter count, of any access, declared in the class or
-    /// a base class (the nearest wins), and calls them. Lookups are cached per type.
-    /// </summary>
+    // Finds a message method by name and parameter count, of any access, in the class or the
+    // nearest base class that has it (cached per type), and calls it.
     internal static class Messages
     {
-        internal static readonly object[] NoArgs = new object[0];
+        private static readonly Dictionary<string, MethodInfo> cache = new Dictionary<string, MethodInfo>();
 
-        private static readonly Dictionary<Type, Dictionary<string, MethodInfo>> cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
-
-        internal static MethodInfo Find(Type type, string name, int parameterCount)
+        private static MethodInfo Find(Type type, string name, int parameterCount)
         {
-            Dictionary<string, MethodInfo> methods;
-            if (!cache.TryGetValue(type, out methods))
-            {
-                methods = new Dictionary<string, MethodInfo>();
-                cache[type] = methods;
-            }
-            var key = name + "/" + parameterCount;
+            var key = type.AssemblyQualifiedName + "/" + name + "/" + parameterCount;
             MethodInfo found;
-            if (methods.TryGetValue(key, out found))
+            if (cache.TryGetValue(key, out found))
             {
                 return found;
             }
             var flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             for (var t = type; t != null && found == null; t = t.BaseType)
             {
-                var candidates = t.GetMethods(flags);
-                for (var i = 0; i < candidates.Length; i++)
+                foreach (var method in t.GetMethods(flags))
                 {
-                    if (candidates[i].Name == name && !candidates[i].IsGenericMethodDefinition && candidates[i].GetParameters().Length == parameterCount)
+                    if (method.Name == name && !method.IsGenericMethodDefinition && method.GetParameters().Length == parameterCount)
                     {
-                        found = candidates[i];
+                        found = method;
                         break;
                     }
                 }
             }
-            methods[key] = found;
+            cache[key] = found;
             return found;
         }
 
-        /// <summary>
-        /// Calls the message if target has it and the arguments fit; says whether it was called.
-        /// Like the engine, an exception thrown by the message is logged (Debug.LogError) and
-        /// does not reach the caller.
-        /// </summary>
+        // Says whether it was called: target has it and the arguments fit. As in the engine, an
+        // exception thrown by the message is logged and does not reach the caller.
         internal static bool Invoke(object target, string name, object[] args, out object result)
         {
             result = null;
@@ -79,16 +65,10 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void Call(object target, string name)
+        internal static void Call(object target, string name, params object[] args)
         {
             object result;
-            Invoke(target, name, NoArgs, out result);
-        }
-
-        internal static void Call(object target, string name, object arg)
-        {
-            object result;
-            Invoke(target, name, new object[] { arg }, out result);
+            Invoke(target, name, args, out result);
         }
     }
 }

@@ -3,18 +3,11 @@ using System.Collections;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Engine.Tick calls the messages Start, Update and FixedUpdate (any access, found by
-    /// reflection); Awake runs when the component is added or built.
-    /// </summary>
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
 
-        /// <summary>
-        /// Runs the routine's first step at once; later steps run in Engine.Tick. Like the engine,
-        /// refuses (logs an error, returns null) when the object is inactive.
-        /// </summary>
+        // Runs the first step at once, the rest in Engine.Tick; refused (null) while the object is inactive.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Coroutine.Start(this, routine);
@@ -22,12 +15,10 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine c)
         {
-            Coroutine.Stop(this, c);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Coroutine.StopAll(this);
+            if (c != null && c.owner == this)
+            {
+                c.Drop();
+            }
         }
     }
 }

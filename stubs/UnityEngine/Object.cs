@@ -4,93 +4,60 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Base of everything the engine owns. A destroyed object compares equal to null and is false
-    /// as a bool, as in the engine.
-    /// </summary>
+    // A destroyed object equals null and is false, as in the engine.
     public class Object
     {
-        private string objectName = string.Empty;
+        private string objectName = "";
         internal bool destroyed;
 
         public virtual string name
         {
             get { return objectName; }
-            set { objectName = value == null ? string.Empty : value; }
+            set { objectName = value == null ? "" : value; }
         }
 
-        /// <summary>
-        /// Builds a copy of a prefab from Resources.Load (the way Engine.Build does) or of a
-        /// GameObject (its hierarchy, components and public fields), under parent, and Awakes it.
-        /// </summary>
+        // Builds a prefab from Resources.Load the way Engine.Build does, under parent.
         public static Object Instantiate(Object original, Transform parent)
         {
-            if (original == null)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             var prefab = original as Prefab;
-            if (prefab != null)
+            if (prefab == null)
             {
-                return Wiring.Build(prefab.rootType, prefab.name + "(Clone)", parent, null);
+                throw new ArgumentException("Instantiate takes a prefab from Resources.Load, not " + original);
             }
-            var go = original as GameObject;
-            if (go != null)
-            {
-                return Wiring.Clone(go, parent);
-            }
-            throw new ArgumentException("Instantiate takes a prefab from Resources.Load or a GameObject, not " + original.GetType().Name);
+            return Engine.Build(prefab.rootType, prefab.name + "(Clone)", parent, null);
         }
 
-        /// <summary>
-        /// Destroys at once: a GameObject with its components and children, or a single component.
-        /// </summary>
+        // At once: a GameObject with its components and children, or one component.
         public static void Destroy(Object obj)
         {
-            if (obj == null)
-            {
-                return;
-            }
             var go = obj as GameObject;
+            var component = obj as Component;
             if (go != null)
             {
                 go.DestroyTree();
-                Coroutine.DropStopped();
-                return;
             }
-            var component = obj as Component;
-            if (component != null)
+            else if (component != null && !(component is Transform))
             {
-                if (component is Transform)
-                {
-                    Debug.LogWarning("Destroying the transform component is not allowed; destroy its GameObject instead.");
-                    return;
-                }
                 component.destroyed = true;
                 component.gameObject.components.Remove(component);
-                Coroutine.DropStopped();
-                return;
             }
-            obj.destroyed = true;
-        }
-
-        internal static bool IsDead(Object o)
-        {
-            return ReferenceEquals(o, null) || o.destroyed;
+            else if (!(obj is Component) && obj != null)
+            {
+                obj.destroyed = true;
+            }
+            Coroutine.DropStopped();
         }
 
         public static implicit operator bool(Object o)
         {
-            return !IsDead(o);
+            return !ReferenceEquals(o, null) && !o.destroyed;
         }
 
         public static bool operator ==(Object a, Object b)
         {
-            var aDead = IsDead(a);
-            var bDead = IsDead(b);
-            if (aDead || bDead)
+            if (!a || !b)
             {
-                return aDead && bDead;
+                return !a && !b;
             }
             return ReferenceEquals(a, b);
         }
@@ -102,11 +69,7 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            if (ReferenceEquals(other, null))
-            {
-                return destroyed;
-            }
-            return ReferenceEquals(this, other);
+            return ReferenceEquals(other, null) ? destroyed : ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()

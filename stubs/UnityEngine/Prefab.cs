@@ -3,18 +3,8 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// What Resources.Load gives for a .prefab file: the name and the root component's type.
-    /// Object.Instantiate builds it the way Engine.Build does.
-    /// </summary>
     internal class Prefab : Object
     {
         internal Type rootType;
-
-        internal Prefab(string name, Type rootType)
-        {
-            this.name = name;
-            this.rootType = rootType;
-        }
     }
 }

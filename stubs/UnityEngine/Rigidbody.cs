@@ -1,10 +1,8 @@
 // Stand-in for the Unity engine's Rigidbody (UnityEngine); not the real engine.
+// No physics here: the position is the transform's, and MovePosition moves at once.
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// No physics here: the position is the transform's, and MovePosition moves at once.
-    /// </summary>
     public class Rigidbody : Component
     {
         public Vector3 position

@@ -2,13 +2,11 @@
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Holds the sprite; nothing is drawn.
-    /// </summary>
     public class SpriteRenderer : Component
     {
         private Sprite shown;
 
+        // A property, so that building does not give it a placeholder.
         public Sprite sprite
         {
             get { return shown; }

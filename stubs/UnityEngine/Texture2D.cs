@@ -1,56 +1,39 @@
 // Stand-in for the Unity engine's Texture2D (UnityEngine); not the real engine.
+using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// An image held as an array of colors; new pixels are clear. Coordinates outside the image
-    /// are clamped on read and ignored on write.
-    /// </summary>
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
+        public readonly int width;
+        public readonly int height;
         private readonly Color[] pixels;
 
         public Texture2D(int width, int height)
         {
-            pixelWidth = width < 0 ? 0 : width;
-            pixelHeight = height < 0 ? 0 : height;
-            pixels = new Color[pixelWidth * pixelHeight];
+            this.width = width;
+            this.height = height;
+            pixels = new Color[width * height];
         }
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
         {
         }
 
-        internal static Texture2D Blank(string name)
-        {
-            var texture = new Texture2D(8, 8);
-            texture.name = name;
-            return texture;
-        }
-
+        // Outside the image: clamped on read, ignored on write.
         public Color GetPixel(int x, int y)
         {
-            if (pixels.Length == 0)
-            {
-                return Color.clear;
-            }
-            x = Mathf.Clamp(x, 0, pixelWidth - 1);
-            y = Mathf.Clamp(y, 0, pixelHeight - 1);
-            return pixels[y * pixelWidth + x];
+            return pixels[Math.Max(0, Math.Min(y, height - 1)) * width + Math.Max(0, Math.Min(x, width - 1))];
         }
 
         public void SetPixel(int x, int y, Color color)
         {
-            if (x < 0 || y < 0 || x >= pixelWidth || y >= pixelHeight)
+            if (x >= 0 && y >= 0 && x < width && y < height)
             {
-                return;
+                pixels[y * width + x] = color;
             }
-            pixels[y * pixelWidth + x] = color;
         }
 
-        /// <summary>
-        /// Uploads to the graphics card in the engine; nothing to do here.
-        /// </summary>
         public void Apply()
         {
         }

@@ -1,12 +1,9 @@
 // Stand-in for the Unity engine's WaitForSeconds (UnityEngine); not the real engine.
+// It holds only the length, so one object may be yielded many times, by many coroutines.
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Yielded, the coroutine goes on once that much game time has passed. It holds only the
-    /// length, so one object may be yielded many times and by many coroutines.
-    /// </summary>
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 

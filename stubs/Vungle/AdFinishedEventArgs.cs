@@ -1,4 +1,4 @@
-// Stand-in for the Vungle SDK's AdFinishedEventArgs; no ad network is reached.
+// Stand-in for the Vungle SDK's AdFinishedEventArgs.
 using System;
 
 public class AdFinishedEventArgs : EventArgs

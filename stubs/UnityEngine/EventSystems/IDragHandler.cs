@@ -2,7 +2,7 @@
 
 namespace UnityEngine.EventSystems
 {
-    public interface IDragHandler : IEventSystemHandler
+    public interface IDragHandler
     {
         void OnDrag(PointerEventData eventData);
     }

@@ -2,10 +2,7 @@
 
 namespace UnityEngine.EventSystems
 {
-    /// <summary>
-    /// Engine.Click(go) calls OnPointerClick on the components of go that have it.
-    /// </summary>
-    public interface IPointerClickHandler : IEventSystemHandler
+    public interface IPointerClickHandler
     {
         void OnPointerClick(PointerEventData eventData);
     }

@@ -2,7 +2,7 @@
 
 namespace UnityEngine.EventSystems
 {
-    public interface IPointerDownHandler : IEventSystemHandler
+    public interface IPointerDownHandler
     {
         void OnPointerDown(PointerEventData eventData);
     }

@@ -2,7 +2,7 @@
 
 namespace UnityEngine.EventSystems
 {
-    public interface IPointerUpHandler : IEventSystemHandler
+    public interface IPointerUpHandler
     {
         void OnPointerUp(PointerEventData eventData);
     }

@@ -2,21 +2,9 @@
 
 namespace UnityEngine.EventSystems
 {
-    /// <summary>
-    /// Where the pointer is, in screen pixels.
-    /// </summary>
     public class PointerEventData
     {
-        private Vector2 pointerPosition;
-
-        public PointerEventData()
-        {
-        }
-
-        public Vector2 position
-        {
-            get { return pointerPosition; }
-            set { pointerPosition = value; }
-        }
+        // In screen pixels.
+        public Vector2 position;
     }
 }

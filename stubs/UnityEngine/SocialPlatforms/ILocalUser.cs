@@ -5,7 +5,5 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         string id { get; }
-        string userName { get; }
-        bool authenticated { get; }
     }
 }

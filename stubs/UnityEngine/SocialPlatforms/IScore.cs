@@ -7,7 +7,5 @@ namespace UnityEngine.SocialPlatforms
         string userID { get; }
         long value { get; }
         int rank { get; }
-        string leaderboardID { get; }
-        string formattedValue { get; }
     }
 }

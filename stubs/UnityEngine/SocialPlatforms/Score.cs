@@ -1,26 +1,19 @@
 // Stand-in for the Unity engine's leaderboard score (UnityEngine.SocialPlatforms); not the real engine.
-using System.Globalization;
 
 namespace UnityEngine.SocialPlatforms
 {
     internal class Score : IScore
     {
-        private readonly string user;
         private readonly long scoreValue;
-        private readonly int scoreRank;
-        private readonly string board;
 
-        internal Score(string userID, long value, int rank, string leaderboardID)
+        internal Score(long value)
         {
-            user = userID;
             scoreValue = value;
-            scoreRank = rank;
-            board = leaderboardID;
         }
 
         public string userID
         {
-            get { return user; }
+            get { return Social.localUser.id; }
         }
 
         public long value
@@ -30,17 +23,7 @@ namespace UnityEngine.SocialPlatforms
 
         public int rank
         {
-            get { return scoreRank; }
-        }
-
-        public string leaderboardID
-        {
-            get { return board; }
-        }
-
-        public string formattedValue
-        {
-            get { return scoreValue.ToString(CultureInfo.InvariantCulture); }
+            get { return 1; }
         }
     }
 }

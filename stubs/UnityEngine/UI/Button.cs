@@ -2,9 +2,6 @@
 
 namespace UnityEngine.UI
 {
-    /// <summary>
-    /// Only there to be referenced and found; it does nothing.
-    /// </summary>
     public class Button : MonoBehaviour
     {
     }

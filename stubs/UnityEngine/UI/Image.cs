@@ -2,17 +2,14 @@
 
 namespace UnityEngine.UI
 {
-    /// <summary>
-    /// Holds what would be drawn: sprite, overrideSprite (kept apart, each as set), color and
-    /// fill amount (held between 0 and 1).
-    /// </summary>
     public class Image : MonoBehaviour
     {
         private Sprite baseSprite;
         private Sprite shownOverride;
-        private Color tint = new Color(1f, 1f, 1f, 1f);
         private float fill = 1f;
+        public Color color = new Color(1f, 1f, 1f, 1f);
 
+        // Properties, so that building does not give them placeholders.
         public Sprite sprite
         {
             get { return baseSprite; }
@@ -25,12 +22,7 @@ namespace UnityEngine.UI
             set { shownOverride = value; }
         }
 
-        public Color color
-        {
-            get { return tint; }
-            set { tint = value; }
-        }
-
+        // Held between 0 and 1.
         public float fillAmount
         {
             get { return fill; }
