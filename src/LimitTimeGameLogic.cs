@@ -1,4 +1,5 @@
 using System.Collections;
+using Events;
 using UnityEngine;
 
 /// <summary>
@@ -34,21 +35,24 @@ public static class LimitTimeGameLogic
     private static void OnTimeGameBegin(IEventData obj)
     {
         Stop(ref _clock);
-        _clock = AppMgr.Instance.StartCoroutine(Clock((obj as ParamEvent<int>).GetParam()));
+        var seconds = (obj as ParamEvent<int>).GetParam();
+        _clock = AppMgr.Instance.StartCoroutine(Countdown((uint)GameEvent.TimeNumChange, seconds, new SimpleEventData((uint)GameEvent.TimeGameEnd)));
     }
 
-    private static IEnumerator Clock(int seconds)
+    /// <summary>
+    /// Queues tickEvent with the seconds left, now and each second down to 0, then endEvent.
+    /// </summary>
+    private static IEnumerator Countdown(uint tickEvent, int seconds, IEventData endEvent)
     {
         var eventMgr = AppMgr.Instance.EventMgr;
-        eventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.TimeNumChange, seconds));
+        eventMgr.QueueEvent(new ParamEvent<int>(tickEvent, seconds));
         while (seconds > 0)
         {
             yield return new WaitForSeconds(1);
             seconds--;
-            eventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.TimeNumChange, seconds));
+            eventMgr.QueueEvent(new ParamEvent<int>(tickEvent, seconds));
         }
-        _clock = null;
-        eventMgr.QueueSimpleEvent((uint)GameEvent.TimeGameEnd);
+        eventMgr.QueueEvent(endEvent);
     }
 
     private static void OnPlayerExit(IEventData obj)
@@ -65,22 +69,8 @@ public static class LimitTimeGameLogic
             return;
         }
         Stop(ref _autoSpawn);
-        _autoSpawn = AppMgr.Instance.StartCoroutine(AutoSpawn(type));
-    }
-
-    private static IEnumerator AutoSpawn(GameType type)
-    {
-        var eventMgr = AppMgr.Instance.EventMgr;
-        var left = AutoSpawnSeconds;
-        eventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.AutoSpawnTime, left));
-        while (left > 0)
-        {
-            yield return new WaitForSeconds(1);
-            left--;
-            eventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.AutoSpawnTime, left));
-        }
-        _autoSpawn = null;
-        eventMgr.QueueEvent(new ParamEvent<GameType>((uint)GameEvent.ContinueGame, type));
+        var respawn = new ParamEvent<GameType>((uint)GameEvent.ContinueGame, type);
+        _autoSpawn = AppMgr.Instance.StartCoroutine(Countdown((uint)GameEvent.AutoSpawnTime, AutoSpawnSeconds, respawn));
     }
 
     private static void OnContinueGame(IEventData obj)
