@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using Events;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -25,6 +26,7 @@ public static class Program
 
     public static void Main()
     {
+        Application.quitting += OnQuit;
         Start();
         PrintState();
         string line;
@@ -41,6 +43,12 @@ public static class Program
             Run(line);
             PrintState();
         }
+    }
+
+    private static void OnQuit()
+    {
+        Console.WriteLine("the game quits");
+        Environment.Exit(0);
     }
 
     /// <summary>
@@ -181,7 +189,7 @@ public static class Program
             Console.WriteLine("error: no screen '" + parts[0] + "'");
             return;
         }
-        var target = parts.Length > 1 ? screen.transform.Find(parts[1]) : screen.transform;
+        var target = parts.Length > 1 ? FindPath(screen.transform, parts[1]) : screen.transform;
         if (target == null)
         {
             Console.WriteLine("error: no object '" + words[1] + "'");
@@ -196,6 +204,29 @@ public static class Program
         {
             Console.WriteLine("error: " + words[1] + " is hidden or not clickable");
         }
+    }
+
+    /// <summary>
+    /// Finds a child by its names; a number stands for the child at that index, for clones that
+    /// share a name.
+    /// </summary>
+    public static Transform FindPath(Transform root, string path)
+    {
+        var names = path.Split('/');
+        var current = root;
+        for (int i = 0; i < names.Length && current != null; i++)
+        {
+            int index;
+            if (int.TryParse(names[i], out index))
+            {
+                current = index >= 0 && index < current.childCount ? current.GetChild(index) : null;
+            }
+            else
+            {
+                current = current.Find(names[i]);
+            }
+        }
+        return current;
     }
 
     private static void QueueEvent(string[] words)
@@ -279,7 +310,12 @@ public static class Program
             }
             Console.WriteLine("[" + ScreenTypes[i].Name + "]");
             var buttons = new List<string>();
-            PrintChildren(screen.transform, string.Empty, buttons);
+            var shown = new List<string>();
+            PrintChildren(screen.transform, string.Empty, buttons, shown);
+            if (shown.Count > 0)
+            {
+                Console.WriteLine("  shown: " + string.Join(" ", shown.ToArray()));
+            }
             if (buttons.Count > 0)
             {
                 Console.WriteLine("  buttons: " + string.Join(" ", buttons.ToArray()));
@@ -289,26 +325,55 @@ public static class Program
         Console.WriteLine("> ");
     }
 
-    private static void PrintChildren(Transform parent, string path, List<string> buttons)
+    /// <summary>
+    /// Prints the enabled texts, the chosen marks and the art shown under parent, and gathers the
+    /// buttons and the plain objects (panels, tips, marks) that are active.
+    /// </summary>
+    private static void PrintChildren(Transform parent, string path, List<string> buttons, List<string> shown)
     {
         for (int i = 0; i < parent.childCount; i++)
         {
             var child = parent.GetChild(i);
-            if (!child.gameObject.activeInHierarchy)
+            if (!child.gameObject.activeInHierarchy || child.name == "ViewObject")
             {
                 continue;
             }
-            var childPath = path + child.name;
+            var childPath = path + (SharesName(parent, child) ? i.ToString() : child.name);
             var text = child.GetComponent<Text>();
             if (text != null && text.enabled && !string.IsNullOrEmpty(text.text))
             {
                 Console.WriteLine("  " + childPath + ": " + text.text);
             }
-            if (child.name.EndsWith("Btn") || child.GetComponent<TagMenuItem>() != null)
+            var image = child.GetComponent<Image>();
+            if (image != null && image.enabled && child.name.EndsWith("Selected"))
+            {
+                Console.WriteLine("  " + childPath + " is on");
+            }
+            if (image != null && image.overrideSprite != null && image.overrideSprite.name.Length > 0)
+            {
+                Console.WriteLine("  " + childPath + " shows " + image.overrideSprite.name);
+            }
+            if (child.name.EndsWith("Btn") || child.GetComponent<IPointerClickHandler>() != null)
             {
                 buttons.Add(childPath);
             }
-            PrintChildren(child, childPath + "/", buttons);
+            else if (child.GetComponent<MonoBehaviour>() == null)
+            {
+                shown.Add(childPath);
+            }
+            PrintChildren(child, childPath + "/", buttons, shown);
         }
+    }
+
+    private static bool SharesName(Transform parent, Transform child)
+    {
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            if (parent.GetChild(i) != child && parent.GetChild(i).name == child.name)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 }

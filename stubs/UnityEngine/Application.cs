@@ -6,6 +6,9 @@ namespace UnityEngine
 {
     public static class Application
     {
+        // Raised by Quit; the host decides what quitting means.
+        public static event Action quitting;
+
         // The folder "persistent" beside the program.
         public static string persistentDataPath
         {
@@ -20,6 +23,10 @@ namespace UnityEngine
         public static void Quit()
         {
             Debug.Log("Application.Quit: would quit the application");
+            if (quitting != null)
+            {
+                quitting();
+            }
         }
     }
 }
