@@ -1,18 +1,12 @@
 /// <summary>
-/// A player of the battle. Inside another player's ice area it moves slower by SlowDownPercent.
+/// A player of the battle. Inside another player's ice area it is slowed down by SlowDownPercent,
+/// a share of its speed.
 /// </summary>
 public class Player
 {
     public string Name;
 
-    public float BaseSpeed = 10f;
-
     public float SlowDownPercent { get; protected set; }
-
-    public float Speed
-    {
-        get { return BaseSpeed * (1 - SlowDownPercent); }
-    }
 
     public void EnterIceArea(float slowDownPercent)
     {

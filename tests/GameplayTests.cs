@@ -76,7 +76,6 @@ public class GameplayTests
 
         Engine.TriggerEnter(playerObj, collider);
         Assert.Equal(0.5f, player.SlowDownPercent);
-        Assert.Equal(player.BaseSpeed / 2, player.Speed);
         Engine.TriggerExit(playerObj, collider);
         Assert.Equal(0f, player.SlowDownPercent);
 
