@@ -58,7 +58,7 @@ public abstract class SceneTest
     protected GameObject Find(string path)
     {
         var parts = path.Split(new[] { '/' }, 2);
-        return Program.Screen(parts[0]).transform.Find(parts[1]).gameObject;
+        return Program.FindPath(Program.Screen(parts[0]).transform, parts[1]).gameObject;
     }
 
     protected string Text(string path)
