@@ -34,7 +34,7 @@ public static class Program
         {
             if (line.Trim() == "quit")
             {
-                return;
+                break;
             }
             if (line.Trim().Length == 0)
             {
@@ -43,6 +43,7 @@ public static class Program
             Run(line);
             PrintState();
         }
+        Application.Quit();
     }
 
     private static void OnQuit()

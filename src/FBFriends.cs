@@ -70,6 +70,7 @@ public class FBFriends
         }
         PlayerPrefs.SetString("friends", result.RawResult);
         PlayerPrefs.SetString("lastgetme", DateUtils.GetSecondsByCurrentTime().ToString());
+        GameData.Version = Application.version;
         GameData.Save();
         AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.FBLoginSuccess);
     }

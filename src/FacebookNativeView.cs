@@ -255,7 +255,7 @@ public class FacebookNativeView : BaseUiView
         }
       
         LoadNativeAd();
-        AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.HideAd);
+        AppMgr.Instance.EventMgr.TriggerEvent(new SimpleEventData((uint)GameEvent.HideAd));
     }
 
     private void FacebookNativeAdDidLoadFail(string error)

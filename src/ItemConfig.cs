@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The item table: six items, ids 1 to 6, named in GameData.CurrentLang. An upgradable item lasts
 /// Duration seconds at level 1 and LevelAddDuration more each level; the next level costs
-/// InitCost + LvAddCost * level.
+/// InitCost + LvAddCost * level. An item that can't be upgraded costs 0.
 /// </summary>
 public class ItemConfig
 {
@@ -59,8 +59,8 @@ public class ItemConfig
         config.CanUpgrade = canUpgrade;
         config.Duration = 5;
         config.LevelAddDuration = 1;
-        config.InitCost = 100;
-        config.LvAddCost = 50;
+        config.InitCost = canUpgrade ? 100 : 0;
+        config.LvAddCost = canUpgrade ? 50 : 0;
         config.MoveSpeed = 5f;
         return config;
     }

@@ -8,6 +8,8 @@ using UnityEngine;
 public static class ItemMgr
 {
     private const int ItemInterval = 10;
+    // ItemTipView blinks the occurrence for five blinks of 0.5 s on and 0.5 s off.
+    private const int OccureBlinkSeconds = 5;
 
     private static Coroutine _itemClock;
 
@@ -37,7 +39,7 @@ public static class ItemMgr
                 yield return new WaitForSeconds(1);
             }
             eventMgr.QueueSimpleEvent((uint)GameEvent.ItemOccure);
-            yield return new WaitForSeconds(1);
+            yield return new WaitForSeconds(OccureBlinkSeconds);
         }
     }
 

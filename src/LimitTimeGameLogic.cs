@@ -19,6 +19,7 @@ public static class LimitTimeGameLogic
         var eventMgr = AppMgr.Instance.EventMgr;
         eventMgr.AddListener((uint)GameEvent.TimeGameBegin, OnTimeGameBegin);
         eventMgr.AddListener((uint)GameEvent.PlayerExit, OnPlayerExit);
+        eventMgr.AddListener((uint)GameEvent.TimeGameEnd, OnPlayerExit);
         eventMgr.AddListener((uint)GameEvent.PlayerDead, OnPlayerDead);
         eventMgr.AddListener((uint)GameEvent.ContinueGame, OnContinueGame);
     }

@@ -105,6 +105,10 @@ public class AdTests : SceneTest
         Assert.True(Showing("FacebookNativeView"));
         Assert.True(Active("FacebookNativeView/FaceBookViewGameObject"));
         Assert.False(string.IsNullOrEmpty(Text("FacebookNativeView/AdTitle")));
+        // The result screen gets the AdMob ad that is left, and it stays until the result closes.
+        var output = Output("wait 2.5", "click LimitTimeGameResultView/ExitBtn", "wait 3");
+        Assert.True(output.LastIndexOf("shows native express view") > output.LastIndexOf("hides native express view"));
+        Assert.Contains("hides native express view", Output("click ResultView/ConfirmBtn"));
 
         StartWithoutFacebookFill(false, false, 50);
         Assert.True(Showing("FacebookNativeView"));

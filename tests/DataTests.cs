@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,6 +36,8 @@ public class DataTests : SceneTest
             Assert.Equal(i, GameData.LocalPlayerTrailColorId);
         }
         Assert.Equal("6", Find("MainMenu/CurTrailImage").GetComponent<Image>().overrideSprite.name);
+        Run("key escape", "click QuitGameView/ConfirmBtn");
+        Assert.Contains("i LocalPlayerTrailColorId 5", File.ReadAllText(Path.Combine(Application.persistentDataPath, "playerprefs.txt")));
         Run("click MainMenu/ChangeTrailBtn");
         Assert.Equal(0, GameData.LocalPlayerTrailColorId);
     }
@@ -98,6 +101,16 @@ public class DataTests : SceneTest
         GameData.Coins = 500;
         Run("wait 0.1");
         Assert.True(Active("MainMenu/BuySkinTip"));
+
+        var data = GameData.UserItemUpgradeData;
+        for (int id = 1; id <= 5; id++)
+        {
+            data.UpgradMap[id] = 2;
+        }
+        GameData.UserItemUpgradeData = data;
+        GameData.Coins = 150;
+        Run("wait 0.1");
+        Assert.False(Active("MainMenu/UpgradeTip"));
     }
 
     [Fact]

@@ -38,9 +38,12 @@ public class GameFlowTests : SceneTest
     [Fact]
     public void ClockReachingZeroEndsTheGameWithTheResult()
     {
-        Run("click MainMenu/StartLimitTimeBtn", "wait 181");
+        var revived = 0;
+        AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameRevived, (e) => revived++);
+        Run("click MainMenu/StartLimitTimeBtn", "wait 177", "event PlayerDead 12.3 4 LimitTime", "wait 6");
         Assert.False(Showing("LimitTimeGameView"));
         Assert.True(Showing("ResultView"));
+        Assert.Equal(0, revived);
     }
 
     [Fact]
@@ -187,6 +190,8 @@ public class GameFlowTests : SceneTest
         Run("wait 0.5");
         Assert.NotEqual(shown, text.enabled);
         Run("wait 0.6");
+        Assert.Equal("Props has occured!!!", text.text);
+        Run("wait 4");
         Assert.Equal("props will occur in 10", text.text);
         Run("event PlayerExit Item", "wait 3");
         Assert.Equal("props will occur in 10", text.text);

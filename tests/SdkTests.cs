@@ -45,6 +45,12 @@ public class SdkTests : SceneTest
         Assert.True(GameData.IsFBLogin);
         Assert.Contains("app request dialog", output);
         Assert.True(Showing("MainMenu"));
+        Assert.Equal(100, GameData.Coins);
+
+        output = Output("click MainMenu/ChallengeFriendsBtn", "wait 0.1");
+        Assert.Contains("app request dialog", output);
+        Assert.DoesNotContain("login dialog", output);
+        Assert.Equal(100, GameData.Coins);
 
         output = Output("click MainMenu/StartGameBtn", "event PlayerExit Infinite", "wait 3",
             "click ResultView/FbChallengeBtn", "wait 0.1");
