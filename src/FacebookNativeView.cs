@@ -153,6 +153,10 @@ public class FacebookNativeView : BaseUiView
             return;
         }
 
+        if (_nativeAd != null)
+        {
+            _nativeAd.Dispose();
+        }
         _nativeAd = new NativeAd("YOUR_FACEBOOK_PLACEMENT_ID");
         if (_nativeAdListener)
         {
@@ -198,7 +202,7 @@ public class FacebookNativeView : BaseUiView
                 var pr = GameData.AdmobNativeShowPR;
                 Debug.Log("Show Admob PR: " + pr);
                 var aa = UnityEngine.Random.Range(0, 100);
-                if (aa <= pr)
+                if (aa < pr)
                 {
                     Debug.Log("Show Admob Native");
                     ShowAdmobNative();
@@ -291,7 +295,6 @@ public class FacebookNativeView : BaseUiView
 
     private void callback_android_data(string json)
     {
-        _mvNativeAdLoadedNotShow = true;
         Debug.Log("splash load success");
             
         //兼容template，demo里用的数组，但是实际上只拿数组里index=0的数据使用，记得类型要根据setAdUnitMode方法的类型要求使用对应的模板类型
@@ -302,6 +305,7 @@ public class FacebookNativeView : BaseUiView
         if (objects.Length>0)
         {
             campaign = objects[0];
+            _mvNativeAdLoadedNotShow = true;
         }
     }
 
@@ -425,7 +429,7 @@ public class FacebookNativeView : BaseUiView
 
         AppMgr.Instance.StartCoroutine(_nativeAd.LoadIconImage(_nativeAd.IconImageURL));
         AppMgr.Instance.StartCoroutine(_nativeAd.LoadCoverImage(_nativeAd.CoverImageURL));
-        AppMgr.Instance.StartCoroutine(SetNativeAdProcess());
+        AppMgr.Instance.StartCoroutine(SetNativeAdProcess(_nativeAd));
 
         CallToAction.text = _nativeAd.CallToAction;
         AdTitle.text = _nativeAd.Title;
@@ -434,21 +438,21 @@ public class FacebookNativeView : BaseUiView
     }
 
 
-    private IEnumerator SetNativeAdProcess()
+    private IEnumerator SetNativeAdProcess(NativeAd nativeAd)
     {
         yield return null;
-        while (_nativeAd.CoverImage == null)
+        while (nativeAd.CoverImage == null)
         {
             yield return null;
         }
 
-        CoverImage.overrideSprite = _nativeAd.CoverImage;
-        while (_nativeAd.IconImage == null)
+        CoverImage.overrideSprite = nativeAd.CoverImage;
+        while (nativeAd.IconImage == null)
         {
             yield return null;
         }
 
-        IconImage.overrideSprite = _nativeAd.IconImage;
+        IconImage.overrideSprite = nativeAd.IconImage;
     }
     
     private void Start()

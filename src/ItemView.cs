@@ -50,13 +50,13 @@ public class ItemView : MonoBehaviour
             var curPos = _rigidBody.position;
             var targetPos = _followTarget.position;
             var dir = (targetPos - curPos).normalized;
-            curPos += dir*Time.fixedDeltaTime*20;
+            curPos += dir*Time.deltaTime*20;
             _rigidBody.MovePosition(curPos);
         }
         else
         {
             var pos = _rigidBody.position;
-            pos += _direction*Time.fixedDeltaTime*_curConfig.MoveSpeed;
+            pos += _direction*Time.deltaTime*_curConfig.MoveSpeed;
             pos.z = -3;
             _rigidBody.MovePosition(pos);
         }

@@ -385,7 +385,7 @@ public class MainMenu : BaseUiView
 		Debug.Log("[FBFriends] LoadImageIntoTexture");
 		www.LoadImageIntoTexture(texture);
 
-        if (texture)
+        if (string.IsNullOrEmpty(www.error))
         {
             Debug.Log("[FBFriends] CreateMyPhotoTexture");
             var me = CreateMyPhotoTexture(photoBg, texture);
@@ -404,6 +404,7 @@ public class MainMenu : BaseUiView
 
             isLoadFbInfo = true;
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -436,7 +437,7 @@ public class MainMenu : BaseUiView
                 //top的颜色
                 Color topColor = Color.clear;
 
-                if (x >= toX && x <= (width + toX) && bgColor == Color.black)
+                if (x >= toX && x < (width + toX) && bgColor == Color.black)
                 {
                     topColor = top.GetPixel(x - toX, y);
                 }

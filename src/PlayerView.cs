@@ -47,10 +47,14 @@ public class PlayerView : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        // Exit calls ExitIceArea for any slowdown collider, including ones skipped on enter.
+        // Only leaving an area that slowed the player down on enter ends the slowdown.
         if (other.tag == "slowdown")
         {
-            CurPlayer.ExitIceArea();
+            var ice = other.gameObject.GetComponent<IceArea>();
+            if (ice != null && ice.CurPlayer != CurPlayer)
+            {
+                CurPlayer.ExitIceArea();
+            }
         }
         else
         {

@@ -2,8 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Main-screen rating prompt, shown after returning from a game at most once per calendar day of
-/// month.
+/// Main-screen rating prompt, shown after returning from a game at most once per calendar day.
 /// </summary>
 public class RatingGuideView : BaseUiView
 {
@@ -50,9 +49,8 @@ public class RatingGuideView : BaseUiView
 
     void OnNo(GameObject go)
     {
-        // Only the day of month is stored, so a decline on the 5th also matches the 5th of the
-        // next month.
-        GameData.LastShowMainRatingGuideDay = DateTime.Now.Day;
+        // The day is stored as a count of days, so only the same date matches.
+        GameData.LastShowMainRatingGuideDay = (DateTime.Today - DateTime.MinValue).Days;
         AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.Rating);
         Hide();
     }
@@ -77,7 +75,7 @@ public class RatingGuideView : BaseUiView
             Hide();
             return;
         }
-        if (GameData.LastShowMainRatingGuideDay != DateTime.Now.Day)
+        if (GameData.LastShowMainRatingGuideDay != (DateTime.Today - DateTime.MinValue).Days)
         {
             Show();
         }

@@ -27,10 +27,10 @@ public class ResultRatingView : BaseUiView
             GameData.TodayResultRatingGuideCount = 1;
             GameData.NextTimeShowRating = 5;
         }
-        else if (GameData.LastShowResultRatingGuideDay != DateTime.Today.Day)
+        else if (GameData.LastShowResultRatingGuideDay != (DateTime.Today - DateTime.MinValue).Days)
         {
             GameData.TodayResultRatingGuideCount = 1;
-            GameData.LastShowResultRatingGuideDay = DateTime.Today.Day;
+            GameData.LastShowResultRatingGuideDay = (DateTime.Today - DateTime.MinValue).Days;
         }
         UGUIEventListener.Get(YesBtn).onClick += OnYes;
         UGUIEventListener.Get(NoBtn).onClick += OnNo;
