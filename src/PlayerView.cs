@@ -7,10 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlayerView : MonoBehaviour
 {
-    public PlayerView()
-    {
-    }
-
     public Player CurPlayer { get; protected set; }
     public event Action<ItemActor> OnHitItem;
 

@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class RatingGuideView : BaseUiView
 {
-    public RatingGuideView()
-    {
-    }
-
     public GameObject YesBtn;
     public GameObject NoBtn;
 

@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ResultRatingView : BaseUiView
 {
-    public ResultRatingView()
-    {
-    }
-
     public GameObject YesBtn;
     public GameObject NoBtn;
 

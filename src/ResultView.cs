@@ -65,10 +65,6 @@ public class ResultView : BaseUiView
     public Transform ScoreTrans;
     public GameObject TweenGoldObj;
 
-    public ResultView()
-    {
-    }
-
     void Awake()
     {
         UGUIEventListener.Get(ConfirmBtn).onClick += OnConfirm;
