@@ -444,7 +444,7 @@ public class MainMenu : BaseUiView
 
                 // Photo alpha sets the blend, so transparent or uncovered pixels keep the
                 // background color.
-                Color bgTopColor = Color.Lerp(bgColor, topColor, (topColor.a / 1f));
+                Color bgTopColor = Color.Lerp(bgColor, topColor, topColor.a);
 
                 backgroundTexture.SetPixel(x, y, bgTopColor);
 

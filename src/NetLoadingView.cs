@@ -48,7 +48,7 @@ public class NetLoadingView : BaseUiView
     {
         // Hides with a timeout toast if loading is never ended within 8 seconds.
         yield return _timeWait;
-        AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<string>((int)GameEvent.Toast, "Network connection timeout"));
+        AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<string>((uint)GameEvent.Toast, "Network connection timeout"));
         Hide();
     }
 

@@ -187,7 +187,7 @@ public class ResultView : BaseUiView
         // Score is rounded to one decimal before multiplying; for example, 12.34 becomes 12.3,
         // which times 10 gives 123 coins.
         decimal realScore = (decimal)System.Math.Round(lastScore, 1);
-        int scoreCoin = (int)System.Math.Round(realScore * (decimal)scoreCoinRate);
+        int scoreCoin = (int)System.Math.Round(realScore * scoreCoinRate);
         ScoreCoin.text = scoreCoin.ToString();
         int killCoin = lastKill * killCoinRate;
         KillCoin.text = killCoin.ToString();
@@ -393,7 +393,7 @@ public class ResultView : BaseUiView
 
     void OnRewardAdShowed(IEventData obj)
     {
-        var type = (int)(obj as ParamEvent<int>).GetParam();
+        var type = (obj as ParamEvent<int>).GetParam();
         if (type != (int)RewardAdType.ResultDble)
             return;
         // The doubled flag, reset on each Show, limits doubling to once per result.

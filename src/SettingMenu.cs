@@ -37,7 +37,7 @@ public class SettingMenu : BaseUiView
     public GameObject LangKoBtn;
     public GameObject LangFrBtn;
 
-    public UnityEngine.UI.Text currLangTxt;
+    public Text currLangTxt;
 
     void Awake()
     {
