@@ -276,7 +276,6 @@ public class AdmobSdk : IAdMgr
     void InterstitialOnOnAdClosed(object sender, EventArgs eventArgs)
     {
         Debug.Log("Interstitial Closed");
-        var interstitial = sender as InterstitialAd;
 
         if (OnInterAdClosed != null)
         {

@@ -367,8 +367,7 @@ public class FacebookNativeView : BaseUiView
     private void onAdClick(string message)
     {
         Debug.Log("splash ad clicked");
-        MVCampaign result = new MVCampaign();
-        result = JsonUtility.FromJson<MVCampaign>(message);
+        MVCampaign result = JsonUtility.FromJson<MVCampaign>(message);
         if (result!=null)
         {
             mvNativeAd.UnRegisterViewForAndroid(result.index);
@@ -384,15 +383,13 @@ public class FacebookNativeView : BaseUiView
             mvNativeAd.UnRegisterViewForAndroid(campaign.index);
         }
 
-        MVCampaignTrack result = new MVCampaignTrack();
-        result = JsonUtility.FromJson<MVCampaignTrack>(message);
+        MVCampaignTrack result = JsonUtility.FromJson<MVCampaignTrack>(message);
     }
 
     private void onFinishRedirection(string message)
     {
         Debug.Log("splash ad onFinishRedirection");
-        MVCampaignTrack result = new MVCampaignTrack();
-        result = JsonUtility.FromJson<MVCampaignTrack>(message);
+        MVCampaignTrack result = JsonUtility.FromJson<MVCampaignTrack>(message);
         if (result != null)
         {
             Debug.Log("FinishRedirection:" + result.url);

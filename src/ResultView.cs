@@ -331,10 +331,9 @@ public class ResultView : BaseUiView
 
     void OnGoldTweenFinished()
     {
-        int coin = GameData.Coins;
         // Coins are credited only after the fly animation completes, then the total is zeroed so
         // it cannot be paid twice.
-        GameData.Coins = coin + _totalGetNum;
+        GameData.Coins = GameData.Coins + _totalGetNum;
         GameData.GameWinTotalCoin = GameData.GameWinTotalCoin + _totalGetNum;
         GameData.Save();
         _totalGetNum = 0;
