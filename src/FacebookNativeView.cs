@@ -201,8 +201,8 @@ public class FacebookNativeView : BaseUiView
             {
                 var pr = GameData.AdmobNativeShowPR;
                 Debug.Log("Show Admob PR: " + pr);
-                var aa = UnityEngine.Random.Range(0, 100);
-                if (aa < pr)
+                var roll = UnityEngine.Random.Range(0, 100);
+                if (roll < pr)
                 {
                     Debug.Log("Show Admob Native");
                     ShowAdmobNative();

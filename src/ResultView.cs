@@ -80,15 +80,15 @@ public class ResultView : BaseUiView
         _flyCoins = new Transform[coinCount];
         // Each coin flies from its start through a random point within 100 units to FlyTarget;
         // paths are fixed once in Awake.
-        float r = 100;
-        for (int t = 0; t < coinCount; t++)
+        float radius = 100;
+        for (int i = 0; i < coinCount; i++)
         {
-            var child = TweenGoldObj.transform.GetChild(t);
-            _flyCoins[t] = child;
+            var child = TweenGoldObj.transform.GetChild(i);
+            _flyCoins[i] = child;
             var path = new Vector3[3];
             path[0] = child.localPosition;
-            var ro = UnityEngine.Random.insideUnitCircle;
-            path[1] = child.localPosition + new Vector3(ro.x * r, ro.y * r, 0);
+            var randomPoint = UnityEngine.Random.insideUnitCircle;
+            path[1] = child.localPosition + new Vector3(randomPoint.x * radius, randomPoint.y * radius, 0);
             path[2] = FlyTarget;
             _flyPaths.Add(path);
         }
@@ -289,16 +289,16 @@ public class ResultView : BaseUiView
         this.LastScoreProgressScore.enabled = true;
         float progressScore = _lastScore * 3;
         progressScore = Mathf.Clamp(progressScore, 30f, 90f);
-        float progressValue1 = 0;
+        float lastProgressValue = 0;
         float textValue = .0f;
         // Step sizes are chosen so both the bar and the text reach their targets in about
         // ProgressTime, at 0.03 s per tick.
         float speed = progressScore / (ProgressTime / interval);
         float textSpeed = _lastScore / (ProgressTime / interval);
-        LastScoreProgressScore.text = progressValue1 + "%";
+        LastScoreProgressScore.text = lastProgressValue + "%";
 
         intervalCnt = 0;
-        while (progressValue1 < progressScore)
+        while (lastProgressValue < progressScore)
         {
             textValue += textSpeed;
             // The text is capped at the real score, while the bar keeps going to the clamped fill.
@@ -307,8 +307,8 @@ public class ResultView : BaseUiView
                 textValue = _lastScore;
             }
             LastScoreProgressScore.text = string.Format("{0:f1}%", textValue);
-            progressValue1 += speed;
-            LastProgress.Value = progressValue1;
+            lastProgressValue += speed;
+            LastProgress.Value = lastProgressValue;
             yield return waitInterval;
             intervalCnt++;
         }
