@@ -12,7 +12,7 @@ public static class AdLogic
     /// <summary>
     /// Coins paid by the main menu's reward video, the "X300" on RewardBtnView.
     /// </summary>
-    private const int MainMenuRewardCoins = 300;
+    public const int MainMenuRewardCoins = 300;
 
     private static IAdMgr _adMgr;
     private static int _rewardAdType;

@@ -548,7 +548,7 @@ public class MainMenu : BaseUiView
 	
 	void ShowRewardAd(GameObject go)
 	{
-		AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.AskForVideo, 1));
+		AppMgr.Instance.EventMgr.QueueEvent(new ParamEvent<int>((uint)GameEvent.AskForVideo, (int)RewardAdType.MainMenuCoin));
 	}
 	
 	void ShowControlSelect(GameObject go)

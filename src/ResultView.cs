@@ -350,8 +350,8 @@ public class ResultView : BaseUiView
     {
         Hide();
         AppMgr.Instance.EventMgr.QueueSimpleEvent((uint)GameEvent.ShowMainMenu);
-        // GoBack is queued before the reward check, so navigation happens even with nothing to
-        // award.
+        // ShowMainMenu is queued before the reward check, so navigation happens even with nothing
+        // to award.
         if (_totalGetNum <= 0)
             return;
         TweenGoldObj.SetActive(true);

@@ -1,5 +1,5 @@
 /// <summary>
-/// What a reward ad pays for: MainMenuCoin is the main menu's 300 coins (MainMenu asks for 1),
+/// What a reward ad pays for: MainMenuCoin is the main menu's 300 coins,
 /// ResultDble doubles a result's coins.
 /// </summary>
 public enum RewardAdType

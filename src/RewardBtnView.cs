@@ -12,8 +12,7 @@ public class RewardBtnView : MonoBehaviour
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.GameRevived, OnGameOver);
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdLoaded, OnLoaded);
         AppMgr.Instance.EventMgr.AddListener((uint)GameEvent.RewardAdClosed, OnAdClosed);
-        // Fixed label value; it is not tied to any reward computed here.
-        RewardText.text = "X" + 300;
+        RewardText.text = "X" + AdLogic.MainMenuRewardCoins;
         this.gameObject.SetActive(false);
     }
 
