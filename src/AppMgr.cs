@@ -28,8 +28,7 @@ public class AppMgr : MonoBehaviour
         }
     }
 
-    void 
-    Init()
+    void Init()
     {
         Debug.Log("start app");
         if (GameData.Version == string.Empty)
